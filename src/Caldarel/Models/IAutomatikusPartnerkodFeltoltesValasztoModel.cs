@@ -1,0 +1,8 @@
+namespace Konverter.Caldarel.Models
+{
+    public interface IAutomatikusPartnerkodFeltoltesValasztoModel
+    {
+        SzamlaSortableBindingList Szamlak { get; }
+        void FeltoltInternetesPartnerkoddal();
+    }
+}

@@ -1,0 +1,10 @@
+namespace Konverter.Core.Models
+{
+    public interface IBaseModel
+    {
+        /// <summary>
+        /// Writes a backup to the given path.
+        /// </summary>
+        void Backup(string backupPath);
+    }
+}

@@ -1,0 +1,10 @@
+using Konverter.Core.Models;
+
+namespace Konverter.Core.Services.Interfaces
+{
+    public interface IBeallitasokManager
+    {
+        Beallitasok Beallitasok { get; }
+        void BeallitasokMentese();
+    }
+}

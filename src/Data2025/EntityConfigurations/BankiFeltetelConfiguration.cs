@@ -1,0 +1,29 @@
+using System.Data.Entity;
+using System.Data.Entity.ModelConfiguration;
+using Konverter.Data2025.Entities;
+
+namespace Konverter.Data2025.EntityConfigurations
+{
+	public class BankiFeltetelConfiguration : EntityTypeConfiguration<BankiFeltetel>
+    {
+        public BankiFeltetelConfiguration()
+        {
+            ToTable("BankiFeltetelek").HasKey(bf => bf.Id);
+            // English property names map onto the Hungarian column names, so a renamed property
+            // must keep its HasColumnName.
+            Property(bf => bf.Id).HasColumnName("ID");
+            Property(bf => bf.ColumnType).HasColumnName("OszlopMegnevezesTipus");
+            Property(bf => bf.Action).HasColumnName("MuveletTipus");
+			Property(bf => bf.TransactionType).HasColumnName("TranzakcioTipus");
+            Property(bf => bf.Value).HasColumnName("Ertek").HasMaxLength(100);
+            Property(bf => bf.LedgerAccount).HasColumnName("FokonyviSzam").HasMaxLength(8);
+            Property(bf => bf.ReplacementText).HasColumnName("HelyettesitoSzoveg").HasMaxLength(40);
+            Property(bf => bf.CompanyId).HasColumnName("CegAzon");
+            Property(bf => bf.Partnerkod).HasColumnName("Partnerkod").HasMaxLength(5);
+
+            // Every rule belongs to exactly one company, and CompanyId is the foreign key behind
+            // Ceg.BankiFeltetelek.
+            HasRequired(bf => bf.Company).WithMany(c => c.BankiFeltetelek).HasForeignKey(bf => bf.CompanyId);
+        }
+    }
+}
