@@ -1,5 +1,6 @@
 using System.Threading;
 using System.Threading.Tasks;
+using Konverter.Caldarel.Models;
 using Konverter.Semak.NavOnlineSzamlaSema3;
 namespace Konverter.Caldarel
 {

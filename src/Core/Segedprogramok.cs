@@ -22,7 +22,7 @@ using System.Xml.Serialization;
 
 namespace Konverter.Core
 {
-    public class Segedprogramok
+    public static class Segedprogramok
     {
         public static String GeneralNfvsz(String partnerKod, bool kimenoSzamla)
         {
@@ -663,7 +663,7 @@ namespace Konverter.Core
             }
         }
 
-        public static string SzovegLevagasa(string szoveg, CalsaVelAzonosito konyveloprogram)
+        public static string SzovegLevagasa(this string szoveg, CalsaVelAzonosito konyveloprogram)
         {
             if (konyveloprogram == CalsaVelAzonosito.Ujegyke || konyveloprogram == CalsaVelAzonosito.Ujegysz)
                 return (szoveg.Length <= Configurations.UJEGYKE_TEXT_FIELD_LENGTH) ? szoveg : szoveg.Substring(0, Configurations.UJEGYKE_TEXT_FIELD_LENGTH);
@@ -676,7 +676,7 @@ namespace Konverter.Core
         /// </summary>
         /// <param name="str"></param>
         /// <returns></returns>
-        public static string CleanString(String str)
+        public static string CleanString(this String str)
         {
             Regex rThreeCharReplace = new Regex(@"\t|\n|\r|[ ]{2,}");
             return rThreeCharReplace.Replace(str, " ").Trim();
@@ -687,7 +687,7 @@ namespace Konverter.Core
         /// </summary>
         /// <param name="bankszamlaszam"></param>
         /// <returns></returns>
-        public static string TisztitBankszamlaszam(string bankszamlaszam)
+        public static string TisztitBankszamlaszam(this string bankszamlaszam)
         {
             if (String.IsNullOrWhiteSpace(bankszamlaszam))
                 return String.Empty;
@@ -719,7 +719,7 @@ namespace Konverter.Core
             return false;
         }
 
-        public static string JobbraIgazitAnalitikaSorszam(decimal sorszam)
+        public static string JobbraIgazitAnalitikaSorszam(this decimal sorszam)
         {
             return sorszam.ToString().PadLeft(7, ' ');
         }

@@ -45,3 +45,80 @@ namespace Konverter.Data
         EGYEB
     }
 }
+
+namespace Konverter.Data
+{
+    public enum MuveletTipus
+    {
+        Tartalmazza,
+        Egyenlo,
+        Kezdete,
+        Vege
+    }
+
+    /// <summary>
+    /// Jovarias is the rule editor's name for Jova; both are the same value.
+    /// </summary>
+    public enum TranzakcioTipus
+    {
+        Jova,
+        Terheles,
+        Jovarias = Jova
+    }
+
+    public enum SorszamFormatumok
+    {
+        BizvFinv,
+        FinvBizv
+    }
+
+    public enum KonyvelesFeladasMod
+    {
+        Kontirral,
+        KontirNelkul,
+        BejovoSzamlakKontirNelkulKimenoSzamlakKontirral
+    }
+
+    /// <summary>
+    /// How cash invoices are recorded: only on the customer/supplier journal, only on the cash
+    /// journal, or in both the analytics and the cash journal.
+    /// </summary>
+    public enum KpSzamlaKonyvelesMod
+    {
+        RogzitesCsakVevoVagySzallitoNaplora,
+        RogzitesCsakPenztarNaplora,
+        RogzitesAnalitikabaEsKonyvelesbe
+    }
+
+    /// <summary>
+    /// Stored as a number; no member is named anywhere in the program.
+    /// </summary>
+    public enum Ptgszlah
+    {
+    }
+
+    public enum XmlVerzio
+    {
+        Nav_3_0
+    }
+
+    public enum CaldarelAdatAllapot
+    {
+        Letoltott,
+        Feldolgozatlan,
+        Feldolgozott,
+        Konyvelt,
+        Elutasitott,
+        Torolt
+    }
+
+    public enum CaldarelMuveletTipus
+    {
+        Eredeti
+    }
+
+    public enum CaldarelSzamlaTipus
+    {
+        Normal
+    }
+}

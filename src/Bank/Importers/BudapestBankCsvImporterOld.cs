@@ -51,6 +51,7 @@ namespace Konverter.Bank.Importers
             {
                 var bankiTetelObject = BankiTetelHelper.DataRowToBankiTetelObject((System.Data.DataRow)item);
                 bankitetelek.Add(bankiTetelObject);
+                bankiTetelObject.Index = bankitetelek.Count;
             }
 
             return bankitetelek;

@@ -60,6 +60,7 @@ namespace Konverter.Bank.Importers
             {
                 BankiTetel tetel = BankiTetelHelper.DataRowToBankiTetelObject(row);
                 banktetelek.Add(tetel);
+                tetel.Index = banktetelek.Count;
             }
 
             return banktetelek;

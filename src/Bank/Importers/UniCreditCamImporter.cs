@@ -72,11 +72,6 @@ namespace Konverter.Bank.Importers
                         osszeg *= -1;
                     }
 
-                    // Drops the first two characters (the country code) only when the cleaned
-                    // number is longer than four characters, so short or empty values stay as they
-                    // are.
-                    if (bankszamlaszam.Length > 4) bankszamlaszam = bankszamlaszam.Remove(0, 2); // elejéről levágni a HU-t
-
                     string kozlemeny = rE2item?.NtryDtls?[0]?.TxDtls?[0]?.RmtInf?.Ustrd?[0] ?? "";
                     kozlemeny = Segedprogramok.CleanString(kozlemeny);
                     string text = SzovegGeneralasa(kozlemeny, partnerNeve);

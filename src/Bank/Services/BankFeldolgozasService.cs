@@ -6,7 +6,6 @@ using Konverter.Data.Entities;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using TXTextControl;
 
 namespace Konverter.Bank.Services
 {

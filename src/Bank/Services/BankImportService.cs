@@ -4,7 +4,6 @@ using Konverter.Bank.Models;
 using Konverter.Bank.Services.Interfaces;
 using Konverter.Core.Services.Interfaces;
 using Konverter.Data;
-using Konverter.Data.SharedModels;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -55,7 +54,7 @@ namespace Konverter.Bank.Services
                 string sorszam;
                 // For outgoing invoices Azon is the reference, falling back to the invoice number
                 // when blank; incoming invoices use Szallszam with no fallback, so it may stay
-                // empty.
+                // empty (never null, as the invoice filter and the match score read it).
                 if (kimeno)
                 {
                     sorszam = szamlaDto.Azon;
@@ -67,7 +66,7 @@ namespace Konverter.Bank.Services
                 }
                 else
                 {
-                    sorszam = szamlaDto.Szallszam;
+                    sorszam = szamlaDto.Szallszam ?? string.Empty;
                 }
 
                 Szamla szamla = new Szamla()

@@ -7,7 +7,6 @@ using Konverter.Data.Entities;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using TXTextControl;
 
 namespace Konverter.Bank.Services
 {
@@ -68,8 +67,7 @@ namespace Konverter.Bank.Services
 
             var osszesParositottPenzugyiTeljesitesSzam = 0;
             // The loop relies on the linking call lowering the item balance until the condition
-            // fails. When linking returns null, for an invoice already linked, the invoice is not
-            // removed and the same First() is retried, so the loop never ends.
+            // fails; an invoice already linked (null result) is dropped from the candidates too.
             while (feltetel(bankiTetel) && parositandoSzamlak.Count > 0)
             {
                 var parositottPenzugyiTeljesites = _bankFeldolgozasService.PenzugyiTeljesitesBankiTetelhezKapcsolasa(bankiTetel, parositandoSzamlak.First());
@@ -83,10 +81,11 @@ namespace Konverter.Bank.Services
                         bankiTetel.KonyvelesiTetelsorok[0].Osszeg = bankiTetel.PenzugyiTeljesitesek.Sum(pt => pt.Osszeg);
                     }
 
-                    parositandoSzamlak.Remove(parositandoSzamlak.First());
                     parositottBankiTetelek.Add(bankiTetel);
                     osszesParositottPenzugyiTeljesitesSzam++;
                 }
+
+                parositandoSzamlak.Remove(parositandoSzamlak.First());
             }
 
             return osszesParositottPenzugyiTeljesitesSzam;

@@ -10,6 +10,7 @@ namespace Konverter.Caldarel.Models
         S,//szolgáltatás
         I,//import
         J,//import szolgáltatás
-        X//tárgyi adómentes
+        X,//tárgyi adómentes
+        F = B//belföldi forintos, older name of B
     }
 }

@@ -1,4 +1,4 @@
-using Konverter.Core.Configurations;
+using Konverter.Core;
 using Konverter.Data;
 using Konverter.Data.Entities;
 using Konverter.Caldarel.Models;

@@ -1,4 +1,4 @@
-using Konverter.Core.Configurations;
+using Konverter.Core;
 using Konverter.Core.Exceptions;
 using Konverter.Core.Presenters;
 using Konverter.Core.Services.Interfaces;

@@ -85,9 +85,13 @@ namespace Konverter.Caldarel.Presenter
             _view.BelfoldiErtekesites5NettoArbevetelFokszam = _ceg.BelfoldiErtekesitesNettoArbevetele5Fokszam;
             _view.BelfoldiErtekesites0NettoArbevetelFokszam = _ceg.BelfoldiErtekesitesNettoArbevetele0Fokszam;
             _view.BelfoldiErtekesites27Gyujto = _ceg.BelfoldiErtekesites27ArbevetelGyujto;
+            _view.BelfoldiErtekesites27AfaGyujto = _ceg.BelfoldiErtekesites27AfaGyujtoKod;
             _view.BelfoldiErtekesites18Gyujto = _ceg.BelfoldiErtekesites18ArbevetelGyujto;
+            _view.BelfoldiErtekesites18AfaGyujto = _ceg.BelfoldiErtekesites18AfaGyujtoKod;
             _view.BelfoldiErtekesites5Gyujto = _ceg.BelfoldiErtekesites5ArbevetelGyujto;
+            _view.BelfoldiErtekesites5AfaGyujto = _ceg.BelfoldiErtekesites5AfaGyujtoKod;
             _view.BelfoldiErtekesites0Gyujto = _ceg.BelfoldiErtekesites0ArbevetelGyujto;
+            _view.BelfoldiErtekesites0AfaGyujto = _ceg.BelfoldiErtekesites0AfaGyujtoKod;
             _view.EUErtekesitesNettoArbFokszam = _ceg.EUErtekesitesNettoArbevetelFokszam;
             _view.EUSzolgaltatasNettoArbFokszam = _ceg.EUSzolgaltatasNyujtasNettoArbevetelFokszam;
             _view.HarmadikOrszagbaErtekesitesNettoArbFokszam = _ceg.ExportErtekesitesNettoArbevetelFokszam;
@@ -97,6 +101,10 @@ namespace Konverter.Caldarel.Presenter
             _view.EUSzolgaltatasGyujto = _ceg.EUSzolgaltatasNyujtasArbevetelGyujto;
             _view.HarmadikOrszagbaErtkesitesGyujto = _ceg.ExportErtekesitesArbevetelGyujto;
             _view.HarmadikOrszagbaSzolgaltatasGyujto = _ceg.ExportSzolgaltatasNyujtasArbevetelGyujto;
+            _view.EUErtekesitesAfaGyujto = _ceg.EUErtekesitesAfaGyujtoKod;
+            _view.EUSzolgaltatasAfaGyujto = _ceg.EUSzolgaltatasNyujtasAfaGyujtoKod;
+            _view.HarmadikOrszagbaErtekesitesAfaGyujto = _ceg.ExportErtekesitesAfaGyujtoKod;
+            _view.HarmadikOrszagbaSzolgaltatasAfaGyujto = _ceg.ExportSzolgaltatasNyujtasAfaGyujtoKod;
 
             _view.Megjelenit();
         }
@@ -150,10 +158,10 @@ namespace Konverter.Caldarel.Presenter
                 _ceg.BelfoldiErtekesitesNettoArbevetele5Fokszam = _view.BelfoldiErtekesites5NettoArbevetelFokszam;
                 _ceg.BelfoldiErtekesitesNettoArbevetele0Fokszam = _view.BelfoldiErtekesites0NettoArbevetelFokszam;
 
-                _ceg.BelfoldiErtekesites27ArbevetelGyujto = _view.BelfoldiErtekesites27AfaGyujto;
-                _ceg.BelfoldiErtekesites18ArbevetelGyujto = _view.BelfoldiErtekesites18AfaGyujto;
-                _ceg.BelfoldiErtekesites5ArbevetelGyujto = _view.BelfoldiErtekesites5AfaGyujto;
-                _ceg.BelfoldiErtekesites0ArbevetelGyujto = _view.BelfoldiErtekesites0AfaGyujto;
+                _ceg.BelfoldiErtekesites27AfaGyujtoKod = _view.BelfoldiErtekesites27AfaGyujto;
+                _ceg.BelfoldiErtekesites18AfaGyujtoKod = _view.BelfoldiErtekesites18AfaGyujto;
+                _ceg.BelfoldiErtekesites5AfaGyujtoKod = _view.BelfoldiErtekesites5AfaGyujto;
+                _ceg.BelfoldiErtekesites0AfaGyujtoKod = _view.BelfoldiErtekesites0AfaGyujto;
 
                 _ceg.BelfoldiErtekesites27ArbevetelGyujto = _view.BelfoldiErtekesites27Gyujto;
                 _ceg.BelfoldiErtekesites18ArbevetelGyujto = _view.BelfoldiErtekesites18Gyujto;
@@ -171,6 +179,10 @@ namespace Konverter.Caldarel.Presenter
                 _ceg.EUSzolgaltatasNyujtasArbevetelGyujto = _view.EUSzolgaltatasGyujto;
                 _ceg.ExportErtekesitesArbevetelGyujto = _view.HarmadikOrszagbaErtkesitesGyujto;
                 _ceg.ExportSzolgaltatasNyujtasArbevetelGyujto = _view.HarmadikOrszagbaSzolgaltatasGyujto;
+                _ceg.EUErtekesitesAfaGyujtoKod = _view.EUErtekesitesAfaGyujto;
+                _ceg.EUSzolgaltatasNyujtasAfaGyujtoKod = _view.EUSzolgaltatasAfaGyujto;
+                _ceg.ExportErtekesitesAfaGyujtoKod = _view.HarmadikOrszagbaErtekesitesAfaGyujto;
+                _ceg.ExportSzolgaltatasNyujtasAfaGyujtoKod = _view.HarmadikOrszagbaSzolgaltatasAfaGyujto;
             }
 
             // All changes are saved in one SaveChanges call on the shared context. This works only

@@ -247,6 +247,7 @@ namespace Konverter.Caldarel.Presenter
 		        {
 					case AdatszolgaltatasForrasa.NavOnlineSzamlaRendszer:
 					case AdatszolgaltatasForrasa.NavOnlineSzamlaXmlFajl:
+					case AdatszolgaltatasForrasa.AdohatosagiEllenorzesiAdatszolgaltatasXmlFajl:
 						fajlMask = "XML fájlok (*.xml)|*.xml";
 			            break;
 					default:
@@ -318,7 +319,7 @@ namespace Konverter.Caldarel.Presenter
         private void FeltoltSzamlak(CaldarelAdatSortableBindingList caldarelAdatok)
         {
             model.FeltoltSzamlak(caldarelAdatok);
-            view.SzamlakSzamaLblTextFrissitese(model.Szamlak.Count, model.Szamlak.Count(sz => !sz.Kihagyva));
+            view.SzamlakSzamaLblTextFrissitese(model.Szamlak.Count, model.Szamlak.Count(sz => sz.Kihagyva));
         }
 
         private void FrissitView(object sender, EventArgs e)
@@ -373,7 +374,7 @@ namespace Konverter.Caldarel.Presenter
             view.KontirozasGridRefresh();
             szamlakepView?.FrissitSzamlakep(view.KivalasztottSzamla);
 
-            view.SzamlakSzamaLblTextFrissitese(model.Szamlak.Count, model.Szamlak.Count(sz => !sz.Kihagyva));
+            view.SzamlakSzamaLblTextFrissitese(model.Szamlak.Count, model.Szamlak.Count(sz => sz.Kihagyva));
         }
 
         private void GeneralKonyveles(object sender, EventArgs e)
@@ -718,11 +719,13 @@ namespace Konverter.Caldarel.Presenter
                 Analitika analitika = null;
                 Kontirozas kontirozas = null;
 
-                (analitika, kontirozas) = new BejovoSzamlaKonyveles(model.Ceg, szamla) { AfaParametNelkulGeneralas = true }.Generalas();
+                (analitika, kontirozas) = model.KimenoSzamlaFeldolgozas
+                    ? new KimenoSzamlaKonyveles(model.Ceg, szamla, model.ArbevetelBontvaFizetesiModSzerint, model.HasznalKonyvelesbolAtvettFokszam) { AfaParametNelkulGeneralas = true }.Generalas()
+                    : new BejovoSzamlaKonyveles(model.Ceg, szamla) { AfaParametNelkulGeneralas = true }.Generalas();
 
                 szamla.Analitika = analitika;
 
-                if (model.Ceg.KontirGeneralhatoBejovoSzamlakhoz)
+                if (model.KontirozhatoSzamla())
                 {
                     szamla.Kontirozas = kontirozas;
                 }
@@ -872,7 +875,7 @@ namespace Konverter.Caldarel.Presenter
 					var uzenet = "A következő számlák duplikálva kerültek be a feladásba:";
 					foreach (var duplikaltSzamlaSzamadoszam in duplikaltSzamlaSzamadoszamok)
 					{
-						uzenet = uzenet + "\n" + "- számla sorszám: " + duplikaltSzamlaSzamadoszam.Sorszam + ", adószám: " + duplikaltSzamlaSzamadoszam.Adoszam;
+						uzenet = uzenet + "\n" + "- számla sorszám: " + duplikaltSzamlaSzamadoszam.Item1 + ", adószám: " + duplikaltSzamlaSzamadoszam.Item2;
 					}
 					uzenet = uzenet + "\n" + "\n" + "Folytatja a feldolgozást?";
 					return _dialogService.QuestionMsgBoxMegjelenitese(uzenet, true);

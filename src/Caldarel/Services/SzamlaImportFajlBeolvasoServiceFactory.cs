@@ -4,21 +4,22 @@ using Konverter.Caldarel.Services.Interfaces;
 namespace Konverter.Caldarel.Services
 {
     /// <summary>
-    /// Chooses the reader by data source; any unlisted source falls back to the CSV reader. Demo
-    /// mode is always off here.
+    /// Chooses the reader by data source; any unlisted source falls back to the CSV reader. The
+    /// FREE version reads in demo mode (at most 50 invoices).
     /// </summary>
     public class SzamlaImportFajlBeolvasoServiceFactory : ISzamlaImportFajlBeolvasoServiceFactory
     {
         public ISzamlaImportFajlBeolvasoService Letrehoz(AdatszolgaltatasForrasa adatszolgaltatasForrasa)
         {
+            bool demo = Program.PROGRAM_VERZIO == ProgramVerzio.FREE;
             switch (adatszolgaltatasForrasa)
             {
                 case AdatszolgaltatasForrasa.AdohatosagiEllenorzesiAdatszolgaltatasXmlFajl:
-                    return new AdohatosagiXmlBeolvasoService(false);
+                    return new AdohatosagiXmlBeolvasoService(demo);
                 case AdatszolgaltatasForrasa.NavOnlineSzamlaXmlFajl:
                     return new NavOnlineSzamlaXmlBeolvasoService();
                 default:
-                    return new SzamlazzHuCsvBeolvasoService(false);
+                    return new SzamlazzHuCsvBeolvasoService(demo);
             }
         }
     }

@@ -240,7 +240,7 @@ namespace Konverter.Caldarel.Services
                     Eloleg = false,
                     Mennyiseg = rekord.Mennyiseg,
                     Mertekegyseg = rekord.MennyisegiEgyseg,
-                    Osszeg = rekord.NettoOsszesen,
+                    Osszeg = rekord.TetelNettoErtek,
                     Egysegar = rekord.NettoEgysegar,
                     Adomertek = rekord.Afakulcs
                 };

@@ -62,10 +62,11 @@ namespace Konverter.Core.Models
         public void AutomataNaplobejegyzesekTorlese()
         {
             // Keeps the newest 1000 entries, or 10 in test mode, and deletes the rest. For
-            // example, with 1600 entries, 600 are removed.
+            // example, with 1600 entries, 600 are removed. The rows are skipped in memory: the
+            // SQLite provider writes an OFFSET without LIMIT for a Skip alone, which SQLite refuses.
             var torlendok = (from x in this.dbContext.AutomaticDownloadLogEntries
                                  orderby x.Datum descending
-                                 select x).Skip(Program.TesztMod ? 10 : 1000);
+                                 select x).ToList().Skip(Program.TesztMod ? 10 : 1000);
 
             this.dbContext.AutomaticDownloadLogEntries.RemoveRange(torlendok);
             this.dbContext.SaveChanges();

@@ -46,6 +46,7 @@ namespace Konverter.Core.Presenters
             if (_dialogService.QuestionMsgBoxMegjelenitese("Törli a régi naplóbejegyzéseket?", true, false))
             {
                 _model.AutomataNaplobejegyzesekTorlese();
+                _model.AutomataNaplobejegyzesekBetoltese();
             }
         }
 
@@ -62,7 +63,7 @@ namespace Konverter.Core.Presenters
             // Only one download run is allowed at a time.
             if (_model.AutomataLetoltesWokerFut)
             {
-                this._dialogService.WarningMsgBoxMegjelenitese("\"Automatikus letöltés folyamatban!");
+                this._dialogService.WarningMsgBoxMegjelenitese("Automatikus letöltés folyamatban!");
                 return;
             }
 

@@ -195,9 +195,12 @@ namespace Konverter.Core.Presenters
 
         public void BiztonsagiMentesHelyenekBeallitasa()
         {
-            // The box receives whatever the folder dialog returns, which can include a cancelled
-            // selection.
-            view.BiztonsagiMentesHelyeTxtText = DialogService.FolderBrowserDialogMegjelenitese();
+            // A cancelled dialog (null) keeps the folder already in the box.
+            var mappa = DialogService.FolderBrowserDialogMegjelenitese();
+            if (mappa != null)
+            {
+                view.BiztonsagiMentesHelyeTxtText = mappa;
+            }
         }
 
         /// <summary>

@@ -226,7 +226,7 @@ public class DbfReaderService : IDbfReaderService
 	public DataTable FokszamDbfRekordokKonvertalasa(List<FokszamDbfRekord> fokszamDbfRekordok)
 	{
 		// The output column names must match the names used when filling the rows below. konyvel
-		// is typed bool, so the nullable Konyvel value is stored in that column.
+		// is typed bool; a null Konyvel goes in as DBNull.
 		DataTable adatTabla = new();
 		adatTabla.Columns.Add("fokszam", typeof(string));
 		adatTabla.Columns.Add(FokszamDbf_Foknev, typeof(string));
@@ -238,7 +238,7 @@ public class DbfReaderService : IDbfReaderService
 			DataRow dr = adatTabla.NewRow();
 			dr["fokszam"] = rekord.Fokszam;
 			dr[FokszamDbf_Foknev] = rekord.Foknev;
-			dr["konyvel"] = rekord.Konyvel;
+			dr["konyvel"] = rekord.Konyvel ?? (object)DBNull.Value;
 			dr["defgyujt"] = rekord.Defgyujt;
 
 			adatTabla.Rows.Add(dr);
@@ -264,7 +264,7 @@ public class DbfReaderService : IDbfReaderService
 			DataRow dr = adatTabla.NewRow();
 			dr[GyujtoDbf_Gyujto] = rekord.Gyujto;
 			dr[GyujtoDbf_Gyujtnev] = rekord.Gyujtnev;
-			dr["konyvel"] = rekord.Konyvel;
+			dr["konyvel"] = rekord.Konyvel ?? (object)DBNull.Value;
 
 			adatTabla.Rows.Add(dr);
 		}

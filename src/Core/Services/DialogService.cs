@@ -70,7 +70,7 @@ namespace Konverter.Core.Services
         /// If the user cancels, both dates come back as default(DateTime). Callers therefore cannot
         /// tell cancelling apart from choosing that date.
         /// </summary>
-        public (DateTime tol, DateTime ig) IdoszakValasztoDialogMegjelenitese(string title)
+        public (DateTime TolDtpValue, DateTime IgDtpValue) IdoszakValasztoDialogMegjelenitese(string title)
         {
             using IdoszakValasztoDialog frm = new();
             frm.Title = title;

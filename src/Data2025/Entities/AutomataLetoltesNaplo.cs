@@ -1,4 +1,5 @@
 using System;
+using Konverter.Data;
 
 namespace Konverter.Data2025.Entities
 {

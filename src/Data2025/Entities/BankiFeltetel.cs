@@ -1,3 +1,5 @@
+using Konverter.Data;
+
 namespace Konverter.Data2025.Entities
 {
     /// <summary>

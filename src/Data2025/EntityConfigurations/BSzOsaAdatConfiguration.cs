@@ -24,8 +24,8 @@ namespace Konverter.Data2025.EntityConfigurations
             Property(bszoa => bszoa.KibocsatasDatuma).HasColumnName("KibocsatasDatuma");
             Property(bszoa => bszoa.BruttoVegosszeg).HasColumnName("BruttoVegosszeg");
             Property(bszoa => bszoa.Devizanem).HasColumnName("Devizanem").HasMaxLength(3);
-            // The invoice XML is stored as bytes in an image column with no length limit.
-            Property(bszoa => bszoa.Xml).HasColumnName("Xml").HasColumnType("image").IsMaxLength();
+            // The invoice XML is stored as bytes in a blob column with no length limit.
+            Property(bszoa => bszoa.Xml).HasColumnName("Xml").HasColumnType("blob").IsMaxLength();
             Property(bszoa => bszoa.XmlVerzio).HasColumnName("XmlVerzio");
             Property(bszoa => bszoa.Allapot).HasColumnName("Allapot");
             Property(bszoa => bszoa.MuveletTipus).HasColumnName("Muvelet");

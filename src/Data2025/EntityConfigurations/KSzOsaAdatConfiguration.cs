@@ -27,8 +27,8 @@ namespace Konverter.Data2025.EntityConfigurations
             Property(kszoa => kszoa.KibocsatasDatuma).HasColumnName("KibocsatasDatuma");
             Property(kszoa => kszoa.BruttoVegosszeg).HasColumnName("BruttoVegosszeg");
             Property(kszoa => kszoa.Devizanem).HasColumnName("Devizanem").HasMaxLength(3);
-            // The XML is stored as a binary image column with no length limit.
-            Property(kszoa => kszoa.Xml).HasColumnName("Xml").HasColumnType("image").IsMaxLength();
+            // The XML is stored as a blob column with no length limit.
+            Property(kszoa => kszoa.Xml).HasColumnName("Xml").HasColumnType("blob").IsMaxLength();
             Property(kszoa => kszoa.XmlVerzio).HasColumnName("XmlVerzio");
             Property(kszoa => kszoa.Allapot).HasColumnName("Allapot");
             Property(kszoa => kszoa.MuveletTipus).HasColumnName("Muvelet");

@@ -103,6 +103,7 @@ namespace Konverter.Opf.Model
         public List<string> BizonylatokOsszegyujtese()
         {
             _bizonylatok.Clear();
+            _konyvelendoBizonylatParok.Clear();
             var hibauzenetak = new List<string>();
             // Grouping by register keeps the pairing in KonyvelendoBizonylatparokOsszegyujtese
             // within one register. GroupBy keeps the list order inside a group, and the pairing
@@ -198,8 +199,8 @@ namespace Konverter.Opf.Model
                         hibauzenetak.Add($"{fajl.Megnevezes} nem feldolgozható! Hiba: {ex.Message}");
                     }
                 }
-                // Pairs are appended here and never cleared. Repeated runs add the same closings
-                // again, and BizonylatokMentese skips those already stored.
+                // The pairs are rebuilt from all files on each run, and BizonylatokMentese skips
+                // closings already stored.
                 KonyvelendoBizonylatparokOsszegyujtese(allomanyonkentiBizonylatok);
                 allomanyonkentiBizonylatok.ForEach(b => _bizonylatok.Add(b));
             }

@@ -101,7 +101,8 @@ namespace Konverter.Ptgadat.Presenters
                 DateTime? tol = keles;
                 DateTime? ig = kig;
 
-                if (tol == null || ig == null)
+                // The dialog gives back default dates when it is cancelled.
+                if (keles == default && kig == default)
                 {
                     return;
                 }
@@ -809,6 +810,19 @@ namespace Konverter.Ptgadat.Presenters
                 _dialogService.InformationMsgBoxMegjelenitese("Az " + _view.KivalasztottApSzam + " AP számú pénztárgép " +
                     "az aktuális munkamenetben feladásra került!");
             }
+        }
+
+        /// <summary>
+        /// Recomputes cash and 5 Ft rounding after payments or corrections of a row were edited,
+        /// so the "T" line still balances the "K" lines of the voucher.
+        /// </summary>
+        public void SorModositasa(PenztargepAdat elem)
+        {
+            decimal keszpenzes = elem.NapiForgalom - elem.Bankkartya - elem.Utalvany - elem.Egyeb
+                + elem.Korrekcio5 + elem.Korrekcio18 + elem.Korrekcio27 + elem.KorrekcioAjt + elem.KorrekcioTam;
+            elem.Kerekites = Segedprogramok.Kiszamol5FtraKerekitesKulonbozet(keszpenzes);
+            elem.Keszpenz = keszpenzes + elem.Kerekites;
+            _view.DgvPenztargepAdatokFrissitese();
         }
 
         public void ZarasSorszamokFeltoltse()

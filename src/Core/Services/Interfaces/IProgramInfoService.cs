@@ -1,4 +1,3 @@
-using System.Data.SqlServerCe;
 using System.Security.Cryptography;
 
 namespace Konverter.Core.Services.Interfaces
@@ -16,6 +15,7 @@ namespace Konverter.Core.Services.Interfaces
         /// </summary>
         bool KorlatozottMod { get; }
         bool LokalisBelnoLinHuHasznalata { get; }
+        bool LokalisFSManagerHuHasznalata { get; }
         string KivasztottKonyvelesiEv { get; }
     }
 }

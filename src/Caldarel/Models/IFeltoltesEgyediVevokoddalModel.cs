@@ -1,0 +1,6 @@
+namespace Konverter.Caldarel.Models;
+
+public interface IFeltoltesEgyediVevokoddalModel
+{
+    SzamlaSortableBindingList Szamlak { get; }
+}

@@ -1,0 +1,5 @@
+namespace Konverter.Caldarel.Models;
+
+public class Vevo : Partner
+{
+}

@@ -1,0 +1,34 @@
+namespace Konverter.Core.Dbf
+{
+    /// <summary>
+    /// One supplier profile of felszall.dbf.
+    /// </summary>
+    public class Felszall
+    {
+        public string Vsz { get; set; }
+        public string Vsznev { get; set; }
+        public string Fokszam { get; set; }
+        public string Fokszam2 { get; set; }
+        public string Irszam { get; set; }
+        public string Helyseg { get; set; }
+        public string Utca { get; set; }
+        public string Kozter { get; set; }
+        public string Hazszam { get; set; }
+        public string Epulet { get; set; }
+        public string Lepcso { get; set; }
+        public string Emelet { get; set; }
+        public string Ajto { get; set; }
+        public string Adoszam { get; set; }
+        public string Euadosz { get; set; }
+        public string Csopszam { get; set; }
+        public string Banksz95 { get; set; }
+        public bool Szvkulf { get; set; }
+        public string Swift { get; set; }
+        public decimal Esehany { get; set; }
+        public string Esemnap { get; set; }
+        public string Jfizmod { get; set; }
+        public bool Pzforg { get; set; }
+        public string ISO3166 { get; set; }
+        public string Maganszem { get; set; }
+    }
+}

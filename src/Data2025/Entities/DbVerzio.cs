@@ -1,0 +1,12 @@
+namespace Konverter.Data2025.Entities
+{
+    /// <summary>
+    /// Schema version row (table DbVerzio).
+    /// </summary>
+    public class DbVerzio
+    {
+        public int Verzio { get; set; }
+        public int Ev { get; set; }
+        public string ProgramMegnevezes { get; set; }
+    }
+}

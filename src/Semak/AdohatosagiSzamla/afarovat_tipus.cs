@@ -1,0 +1,13 @@
+using System.Xml.Serialization;
+
+// Classes of the 23/2014. (VI.30.) NGM tax-authority audit export (szamlak).
+namespace Konverter.Kibero.ViewModels;
+
+[XmlType(Namespace = "http://schemas.nav.gov.hu/2013/szamla")]
+public class afarovat_tipus
+{
+    public decimal nettoar { get; set; }
+    public decimal adokulcs { get; set; }
+    public decimal adoertek { get; set; }
+    public decimal bruttoar { get; set; }
+}
