@@ -364,17 +364,10 @@ namespace Konverter
             MegjelenitCegKivalalsztasaForm();
         }
 
+        // The older invoice items open the invoice processing screen with the matching file source.
         private void TsmiKimenoSzamlakAdohatosagiXmlFajlbol_Click(object sender, EventArgs e)
         {
-            log.Info(tsmiKimenoSzamlakAdohatosagiXmlFajlbol.Text);
-            // View and controller reference each other. The view is built first, the controller
-            // gets it, and the view is then bound to the controller before it is placed in the
-            // panel.
-            var view = new InvoiceImportUserControl(tsmiKimenoSzamlakAdohatosagiXmlFajlbol.Text, this);
-            var controller = new HufNavXmlImportController(view, GlobalStrings.XML_FILE_FILTER, this.ceg);
-            view.SetController(controller);
-            MegjelenitUserControl(view);
-            BeallitMenuAllapot(false);
+            SzamlaFeldologzasViewMejelenitese(tsmiKimenoSzamlakAdohatosagiXmlFajlbol.Text, AdatszolgaltatasForrasa.AdohatosagiEllenorzesiAdatszolgaltatasXmlFajl);
         }
 
         private void TsmiKimenoSzamlakSzamlazzHuCsvFajlbol_Click(object sender, EventArgs e)
@@ -384,40 +377,18 @@ namespace Konverter
                 Segedprogramok.MegjelenitInformationMsgBox("Ez a funkció a Konverter program PLUS és MAX verziójában érhető el!");
                 return;
             }
-            log.Info(tsmiKimenoSzamlakSzamlazzHuCsvFajlbol.Text);
-            var view = new InvoiceImportUserControl(tsmiKimenoSzamlakSzamlazzHuCsvFajlbol.Text, this);
-            var controller = new HufSzamlazzHuImportController(view, GlobalStrings.CSV_FILE_FILTER, this.ceg);
-            view.SetController(controller);
-            MegjelenitUserControl(view);
-            BeallitMenuAllapot(false);
+            SzamlaFeldologzasViewMejelenitese(tsmiKimenoSzamlakSzamlazzHuCsvFajlbol.Text, AdatszolgaltatasForrasa.SzamlazzHuCsvFajl);
         }
 
+        // There is no 2.0 reader: the item uses the NAV Online Számla XML (3.0) reader.
         private void TsmiKimenoSzamlakNavOnlineXmlFajlbol2_0_Click(object sender, EventArgs e)
         {
-            var invoiceImportUserControl = new InvoiceImportUserControl(
-                tsmiKimenoSzamlakNavOnlineSzamlaXmlFajlbol2_0.Text,
-                this);
-            var hufNavOnlineInvoiceV2ImportController = new HufNavOnlineInvoiceV2ImportController(
-                invoiceImportUserControl,
-                GlobalStrings.XML_FILE_FILTER,
-                this.ceg);
-            invoiceImportUserControl.SetController(hufNavOnlineInvoiceV2ImportController);
-            MegjelenitUserControl(invoiceImportUserControl);
-            BeallitMenuAllapot(false);
+            SzamlaFeldologzasViewMejelenitese(tsmiKimenoSzamlakNavOnlineSzamlaXmlFajlbol2_0.Text, AdatszolgaltatasForrasa.NavOnlineSzamlaXmlFajl);
         }
 
         private void TsmiKimenoSzamlakNavOnlineXmlFajlbol3_0_Click(object sender, EventArgs e)
         {
-            log.Info(tsmiKimenoSzamlakNavOnlineSzamlaXmlFajlbol3_0.Text);
-            var invoiceImportUserControl = new InvoiceImportUserControl(
-                tsmiKimenoSzamlakNavOnlineSzamlaXmlFajlbol3_0.Text,
-                this);
-            var navOnlineSzamlaV3_0Controller = new NavOnlineSzamlaV3_0Controller(invoiceImportUserControl,
-                GlobalStrings.XML_FILE_FILTER,
-                this.ceg);
-            invoiceImportUserControl.SetController(navOnlineSzamlaV3_0Controller);
-            MegjelenitUserControl(invoiceImportUserControl);
-            BeallitMenuAllapot(false);
+            SzamlaFeldologzasViewMejelenitese(tsmiKimenoSzamlakNavOnlineSzamlaXmlFajlbol3_0.Text, AdatszolgaltatasForrasa.NavOnlineSzamlaXmlFajl);
         }
 
         private void TsmiDevizaKimenoSzamlakAdohatosagiXmlFajlbol_Click(object sender, EventArgs e)
@@ -435,12 +406,7 @@ namespace Konverter
                 return;
             }
 
-            log.Info(tsmiDevizasKimenoSzamlakAdohatosagiXmlFajlbol.Text);
-            var view = new InvoiceImportUserControl(tsmiDevizasKimenoSzamlakAdohatosagiXmlFajlbol.Text, this);
-            var controller = new CurrencyNavXmlImporController(view, GlobalStrings.XML_FILE_FILTER, this.ceg);
-            view.SetController(controller);
-            MegjelenitUserControl(view);
-            BeallitMenuAllapot(false);
+            SzamlaFeldologzasViewMejelenitese(tsmiDevizasKimenoSzamlakAdohatosagiXmlFajlbol.Text, AdatszolgaltatasForrasa.AdohatosagiEllenorzesiAdatszolgaltatasXmlFajl);
         }
 
         private void TsmiBankiTetelek_Click(object sender, EventArgs e)
@@ -690,15 +656,6 @@ namespace Konverter
             // Text would stack two suffixes. TsmiCegKivalasztasa_Click calls BeallitFormText
             // before showing the picker again.
             this.Text += "  | " + ceg.Info;
-        }
-
-        private void MegjelenitUserControl(UserControl userControl)
-        {
-            // The control goes into cell (0,0) of the main panel. Company reselection stays
-            // disabled while it is shown.
-            this.tableLayoutPanel.Controls.Add(userControl, 0, 0);
-            userControl.Focus();
-            this.tsmiCegKivalasztasa.Enabled = false;
         }
 
         private void TslVerzioszam_Click(object sender, EventArgs e)

@@ -1,8 +1,5 @@
-using Konverter.Base.BaseClasses;
 using Konverter.Bank.CsvClassMaps;
-using Konverter.Bank.Helpers;
 using Konverter.Bank.Models;
-using Konverter.Bank.Presenters.AutomatikusFeltoltes;
 using Konverter.Bank.Services;
 using Konverter.Bank.Services.Interfaces;
 using Konverter.Bank.Views.Interfaces;

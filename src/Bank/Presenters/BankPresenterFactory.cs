@@ -5,6 +5,7 @@ using Konverter.Bank.Views.Interfaces;
 using Konverter.Core.Models.Dbf;
 using Konverter.Core.Presenters;
 using Konverter.Core.Services;
+using Konverter.Core.Services.Interfaces;
 using Konverter.Data;
 using Konverter.Data.Entities;
 using System.Collections.Generic;

@@ -133,7 +133,7 @@ public class KimenoSzamlaFeladasModel : FeladasModel, ISzamlaFeladasModel, IBase
             {
                 string naplo = forintos ? feladasBeallitas.PartnerNaplo : feladasBeallitas.DevizasPartnerNaplo;
                 int ik = forintos ? ikforint++ : ikdeviza++;
-                string szoveg = sorszam.Trim() + " " + Partnernev(szamla, feladasBeallitas.HasznalvaKonyvelesbolAtvettNev);
+                string szoveg = sorszam + " " + Partnernev(szamla, feladasBeallitas.HasznalvaKonyvelesbolAtvettNev);
                 bool konyvelesKorrekcio = szamla.BruttoOsszesen < 0 && CaldarelSegedprogramok.KorrekciotKonyvelesbenKellJelolni(Ceg, szamla);
                 felnfList.Add(LetrehozFelnfElem(szamla, naplo, ik, szoveg, true, konyvelesKorrekcio));
                 felntList.AddRange(szamla.Kontirozas.Tetelek.Select(t => LetrehozFelntElem(t, naplo, ik)));

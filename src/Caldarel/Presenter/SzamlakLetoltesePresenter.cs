@@ -73,7 +73,7 @@ namespace Konverter.Caldarel.Presenter
         {
             try
             {
-                view.GridSorok.Clear();
+                model.SzamlaKivonatok.Clear();
 
                 view.CursorBeallitasa(true);
 

@@ -46,15 +46,17 @@ namespace Konverter.Caldarel.UserControls
 			{
 				if (value == null)
 				{
-					// The handlers are detached because Visszaallit sets SelectedIndex to -1. That
-					// would fire them and let them write to Model.
+					// The handlers are detached because Visszaallit sets SelectedIndex to -1 and
+					// Checked to false. That would fire them and let them write to the previous Model.
 					cmbPenzforgalmiElszamolas.SelectedIndexChanged -= CmbPenzforgalmiElszamolas_SelectedIndexChanged;
 					cmbKisadozo.SelectedIndexChanged -= CmbKisadozo_SelectedIndexChanged;
 					cmbFizetesiMod.SelectedIndexChanged -= CmbFizetesiMod_SelectedIndexChanged;
+					cbxOnellenorzes.CheckedChanged -= CbxOnellenorzes_CheckedChanged;
 					Visszaallit();
 					cmbPenzforgalmiElszamolas.SelectedIndexChanged += CmbPenzforgalmiElszamolas_SelectedIndexChanged;
 					cmbKisadozo.SelectedIndexChanged += CmbKisadozo_SelectedIndexChanged;
 					cmbFizetesiMod.SelectedIndexChanged += CmbFizetesiMod_SelectedIndexChanged;
+					cbxOnellenorzes.CheckedChanged += CbxOnellenorzes_CheckedChanged;
 					return;
 				}
 				Enabled = true;

@@ -55,6 +55,9 @@ namespace Konverter.Core.Dbf
         public void GeneralFelkulbDbf(string utvonal, List<Felkulb> rekordok) => Iras(utvonal, "felkulb.dbf", rekordok);
         public void GeneralFelpukiDbfGeneralasa(string utvonal, List<Felpuki> rekordok) => Iras(utvonal, "felpuki.dbf", rekordok);
         public void GeneralFelpubeDbfGeneralasa(string utvonal, List<Felpube> rekordok) => Iras(utvonal, "felpube.dbf", rekordok);
+        public void GeneralFelvevoDbf(string utvonal, List<Felvevo> rekordok) => Iras(utvonal, "felvevo.dbf", rekordok);
+        public void GeneralFelkiszDbf(string utvonal, List<Felkisz> rekordok) => Iras(utvonal, "felkisz.dbf", rekordok);
+        public void GeneralFelkulkDbf(string utvonal, List<Felkulk> rekordok) => Iras(utvonal, "felkulk.dbf", rekordok);
 
         private void Iras<T>(string utvonal, string fajlnev, List<T> rekordok)
         {

@@ -126,8 +126,8 @@ namespace Konverter.Bank.Views.Interfaces
         /// Refresh and Feltoltese both take the same three values; callers choose which of the two
         /// to invoke.
         /// </summary>
-        void KimenoSzamlakUserControlFrissitese(bool osszesSzamlaLathatoChkEnabled, bool osszesSzamlaLathatoChkChecked, string partnerkod);
-        void BejovoSzamlakUserControlFrissitese(bool osszesSzamlaLathatoChkEnabled, bool osszesSzamlaLathatoChkChecked, string partnerkod);
+        void KimenoSzamlakUserControlFrissitese(bool torzsadatValtozikVanChecked, bool osszesSzamlaLathatoValtozikVanChecked, string vsz = null);
+        void BejovoSzamlakUserControlFrissitese(bool torzsadatValtozikVanChecked, bool osszesSzamlaLathatoValtozikVanChecked, string vsz = null);
         void DgvEllenszamlaColFokonyviSzamlaszamValidalasa();
         void OszlopSzelessegekBeallitasa();
         void CmsMuveletekElrejtese();
@@ -147,14 +147,14 @@ namespace Konverter.Bank.Views.Interfaces
         string SaveFileDialogMegjelenitese(string fajlnev, string fajlKiterjesztes, string filter);
         void HibauzenetMegjelenitese(string uzenet);
         void InfoMegjelenitese(string uzenet, bool figyelmeztetes = false);
-        void CursorBeallitasa(bool varakozik);
+        void CursorBeallitasa(bool cursorWait);
         /// <summary>
         /// Restores the grid position after a rebind: the previous row, the current column and the
         /// first visible row.
         /// </summary>
         void CurrentCellBeallitasa(int previousRowIndex, int currentColumnIndex, int scrollIndex);
-        void KimenoSzamlakUserControlFeltoltese(bool osszesSzamlaLathatoChkEnabled, bool osszesSzamlaLathatoChkChecked, string partnerkod);
-        void BejovoSzamlakUserControlFeltoltese(bool osszesSzamlaLathatoChkEnabled, bool osszesSzamlaLathatoChkChecked, string partnerkod);
+        void KimenoSzamlakUserControlFeltoltese(bool torzsadatValtozikVanChecked, bool osszesSzamlaLathatoValtozikVanChecked, string vsz = null);
+        void BejovoSzamlakUserControlFeltoltese(bool torzsadatValtozikVanChecked, bool osszesSzamlaLathatoValtozikVanChecked, string vsz = null);
         /// <summary>
         /// Detaching the selection handler lets the presenter rebind or reselect rows without
         /// re-entering its own selection logic. Each detach must be paired with a later attach.

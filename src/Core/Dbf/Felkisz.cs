@@ -1,6 +1,6 @@
 using System;
 
-namespace Konverter.Caldarel.Models;
+namespace Konverter.Core.Dbf;
 
 /// <summary>
 /// A forint outgoing analytics record of felkisz.dbf (the counterpart of Felbesz).

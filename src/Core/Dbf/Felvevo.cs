@@ -1,4 +1,4 @@
-namespace Konverter.Caldarel.Models;
+namespace Konverter.Core.Dbf;
 
 /// <summary>
 /// A customer profile record of felvevo.dbf (the customer counterpart of Felszall).

@@ -1,6 +1,6 @@
 using System;
 
-namespace Konverter.Caldarel.Models;
+namespace Konverter.Core.Dbf;
 
 /// <summary>
 /// A foreign-currency outgoing analytics record of felkulk.dbf (the counterpart of Felkulb).

@@ -1,0 +1,11 @@
+using System.Windows.Forms;
+
+namespace Konverter.Caldarel.UserControls
+{
+    /// <summary>
+    /// Search box of the invoice lists.
+    /// </summary>
+    public class KeresesTextBox : TextBox
+    {
+    }
+}
