@@ -32,6 +32,7 @@ namespace Konverter.Bank.Views
             txtKerekitesNyereseg.Text = ceg.KerekitesNyeresegFokszam;
             txtKerekitesVeszteseg.Text = ceg.KerekitesVesztesegFokszam;
             grpPenzugyiTeljesitesek.Enabled = ceg.PenzugyiTeljesitesekFeladasa;
+            txtKezdoSorszam.Text = "1";
         }
 
         public BankFeladasPresenter Presenter { set => presenter = value; }

@@ -340,8 +340,8 @@ namespace Konverter.Bank.Views
         private void BtnKilepes_Click(object sender, EventArgs e) => Close();
         private void BtnOsszecsuk_Click(object sender, EventArgs e) => splitContainer.Panel2Collapsed = !splitContainer.Panel2Collapsed;
         private void BtnEllenszamlaHozzaadasa_Click(object sender, EventArgs e) => Presenter.BtnEllenszamlaHozzaadasaClickKezelese();
-        private void CmbSzuro_SelectedIndexChanged(object sender, EventArgs e) => Presenter.Szures();
-        private void TxtSzures_TextChanged(object sender, EventArgs e) => Presenter.Szures();
+        private void CmbSzuro_SelectedIndexChanged(object sender, EventArgs e) => Presenter?.Szures();
+        private void TxtSzures_TextChanged(object sender, EventArgs e) => Presenter?.Szures();
         private void TimerKivalasztas_Tick(object sender, EventArgs e) => Presenter.ViewFrissitese();
 
         private void DgvBankiTetelek_SelectionChanged(object sender, EventArgs e)

@@ -1,0 +1,189 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using Konverter.Bank.Models;
+using Konverter.Bank.Presenters;
+using Konverter.Bank.Views;
+using Konverter.Bank.Views.Interfaces;
+using Konverter.Core;
+using Konverter.Core.Presenters;
+using Konverter.Core.Services.Interfaces;
+using Konverter.Data;
+using Konverter.Data.Entities;
+using Konverter.Tests.CoreUi;
+using Konverter.Tests.Data;
+using Xunit;
+
+namespace Konverter.Tests.BankUi;
+
+[Collection("Adatbazis")]
+public class BankUiTests : IDisposable
+{
+    private readonly string mappa = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "bankui-" + Guid.NewGuid().ToString("N"))).FullName;
+    private readonly TesztDialogService dialog = new TesztDialogService();
+    private readonly Ceg ceg;
+    private readonly string munkakonyvtar = Environment.CurrentDirectory;
+
+    public BankUiTests()
+    {
+        TesztAdatbazis.Letrehoz();
+        // The factory's message boxes would block the test run.
+        typeof(BasePresenterFactory).GetField("_dialogService", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(BankPresenterFactory.Instace, dialog);
+        ceg = CoreUiSegitok.CegMentese("B01", false);
+        ceg.Konyveloprogram = CalsaVelAzonosito.Ujegyke;
+        // The stored company's drive column holds 3 characters, so the temp folder is reached as ".".
+        Environment.CurrentDirectory = mappa;
+        ceg.Meghajto = ".";
+        ceg.CegKodjaKonyvelesben = "B01";
+        ceg.Adoszam = "12345678241";
+        ceg.BankSorszamHossza = 3;
+        Directory.CreateDirectory(ceg.KonyvelesiAllomanyEleresiUtvonala);
+    }
+
+    public void Dispose()
+    {
+        KonverterDbContext.Bezar();
+        Environment.CurrentDirectory = munkakonyvtar;
+        Directory.Delete(mappa, true);
+    }
+
+    [Fact]
+    public void Kivonat_beolvasasa_a_feldolgozo_kepernyo_listajaba_kerul()
+    {
+        Dbf("fokszam.dbf", new[] { "FOKSZAM C 8", "FOKNEV C 30", "KONYVEL C 1", "DEFGYUJT C 8" }, new[] { "384", "Bank", "1", "" });
+        Dbf("gyujto.dbf", new[] { "GYUJTO C 8", "GYUJTNEV C 30", "KONYVEL C 1" }, new[] { "G1", "Gyűjtő", "1" });
+        string[] partner = { "VSZ C 5", "VSZNEV C 40", "FOKSZAM C 8", "ADOSZAM C 13", "EUADOSZ C 15", "ADOSZ3O C 15", "BANKSZ95 C 34" };
+        Dbf("vevo.dbf", partner, new[] { "1", "Alfa Kft", "311", "", "", "", "11773016-11111018" });
+        Dbf("szall.dbf", partner, new[] { "2", "Gödör Bt", "454", "", "", "", "10918001-00000012" });
+        string kivonat = Path.Combine(mappa, "kivonat.csv");
+        File.WriteAllText(kivonat, "Tranzakció dátuma,Partner neve,Partner számlaszáma,Közlemény,Tranzakció devizaneme,Tranzakció összege\n" +
+            "2026-03-05,Alfa Kft,11773016-11111018,SZ-2026-001,HUF,12500\n2026-03-02,Gödör Bt,10918001-00000012,Bérleti díj,HUF,-3400\n", new UTF8Encoding(false));
+        ceg.UtoljaraHasznaltBankImport = BankImportFormatum.Erste1Csv;
+
+        using var ablak = new BankFeldolgozasForm(new TesztFoAblak(), ceg);
+        var presenter = BankPresenterFactory.Instace.BankFeldolgozasPresenterLetrehozasa(ablak, ceg);
+        ablak.Show();
+        presenter.Import();
+        var importAblak = Application.OpenForms.OfType<BankiTetelekBeolvasasaForm>().Single();
+        Assert.False(ablak.Enabled);
+        ((DateTimePicker)importAblak.Controls.Find("dtpTol", true)[0]).Value = new DateTime(2026, 3, 1);
+        ((DateTimePicker)importAblak.Controls.Find("dtpIg", true)[0]).Value = new DateTime(2026, 3, 31);
+        ((ListBox)importAblak.Controls.Find("lbxFajlok", true)[0]).Items.Add(kivonat);
+        importAblak.Presenter.ImportEsAdatatvetel();
+
+        Assert.True(presenter.BankiTetelek.Count == 2, string.Join("|", dialog.Uzenetek));
+        Assert.Equal(new[] { "Alfa Kft", "Gödör Bt" }, presenter.BankiTetelek.OrderByDescending(t => t.Osszeg).Select(t => t.Nev));
+        Assert.Equal(BankImportFormatum.Erste1Csv, presenter.BankImportTipus);
+        Assert.True(presenter.AdatokKonyvelesbolAtveve);
+        Assert.True(ablak.Enabled);
+        Assert.True(importAblak.IsDisposed);
+    }
+
+    [Fact]
+    public void Feladas_mentes_utan_felnf_felnt_es_felpuki_fajlokat_ir_a_ceg_mappajaba()
+    {
+        Dbf("naplo.dbf", new[] { "NAPLO C 1", "NAPLONEV C 30", "NAPLOFOK C 8", "NAPLOTK C 1" }, new[] { "B", "Bank", "384", "T" });
+        ceg.PenzugyiTeljesitesekFeladasa = true;
+        ceg.BankNaplo = "B";
+        ceg.BankFokszam = "384";
+        ceg.BankSorszamFeltoltese0kal = true;
+        ceg.BankNumberFormat = SorszamFormatumok.BizvFinv;
+        ceg.BankText = "";
+        // The backup goes to the setting's default folder, under HOME.
+        string home = Environment.GetEnvironmentVariable("HOME");
+        Environment.SetEnvironmentVariable("HOME", mappa);
+        Directory.CreateDirectory(Path.Combine(mappa, ".local", "share", "ElviTo", "Konverter2026", "Mentes"));
+        var szamla = new Szamla { KimenoSzamla = true, Szamlaszam = "SZ-1", Sorszam = "42", Osszeg = 12500, Partnerkod = "1" };
+        var tetel = new BankiTetel(12500) { Datum = new DateTime(2026, 3, 5), Nev = "Alfa Kft", Partnerkod = "1", PartnerTipus = PartnerTipus.V, Szoveg = "SZ-1" };
+        tetel.ElsoEllenszamlaFokonyviSzamlaszama = "311";
+        tetel.PenzugyiTeljesitesek.Add(new PenzugyiTeljesites(szamla, 12500));
+        var tetelek = new ExtendedBindingList<BankiTetel> { tetel };
+
+        using (var feladasAblak = new BankFeladasForm(ceg))
+        {
+            try
+            {
+                BankPresenterFactory.Instace.BankFeladasPresenterLetrehozasa(feladasAblak, ceg, tetelek, BankImportFormatum.Erste1Csv).Feladas();
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("HOME", home);
+            }
+        }
+
+        Assert.Contains(dialog.Uzenetek, u => u.StartsWith("A program automatikusan mentést készít"));
+        DataTable nf = Olvas("felnf"), nt = Olvas("felnt"), puki = Olvas("felpuki");
+        Assert.Equal("001", nf.Rows.Cast<DataRow>().Single()["bizszam"].ToString().Trim());
+        Assert.Equal("V1", nf.Rows[0]["nfvsz"].ToString().Trim());
+        Assert.Equal(new[] { "T384", "K311" }, nt.Rows.Cast<DataRow>().Select(s => s["tk"].ToString().Trim() + s["fokszam"].ToString().Trim()));
+        Assert.Equal(("42", 12500m), (puki.Rows.Cast<DataRow>().Single()["szamla"].ToString().Trim(), Convert.ToDecimal(puki.Rows[0]["fizossz"])));
+        Assert.Equal("384", KonverterDbContext.GetDb().Cegek.Single(c => c.Id == "B01").BankFokszam);
+    }
+
+    [Fact]
+    public void Feltetel_rogzitese_bankszamlaszam_alapjan_egyszer_menti_a_szabalyt()
+    {
+        var tetel = new BankiTetel(-3400) { Datum = new DateTime(2026, 3, 2), Nev = "Gödör Bt", Bankszamlaszam = "10918001-00000012" };
+        tetel.ElsoEllenszamlaFokonyviSzamlaszama = "454";
+        using var ablak = new KijeloltTetelesAblak(ceg, tetel);
+        var presenter = BankPresenterFactory.Instace.BankFeldolgozasPresenterLetrehozasa(ablak, ceg);
+
+        presenter.FeltetelRogziteseBankszamlaszamAlapjan();
+        presenter.FeltetelRogziteseBankszamlaszamAlapjan();
+
+        var feltetel = KonverterDbContext.GetDb().BankiFeltetelek.Single(f => f.CompanyId == "B01");
+        Assert.Equal(("10918001-00000012", "454", TranzakcioTipus.Terheles), (feltetel.Value, feltetel.LedgerAccount, feltetel.TransactionType));
+        Assert.StartsWith("A feltételek hozzáadása során", dialog.Uzenetek.Last());
+    }
+
+    private DataTable Olvas(string tabla) => Segedprogramok.BeolvasDbf("Provider=VFPOLEDB;Data Source=" + ceg.KonyvelesiAllomanyEleresiUtvonala, "SELECT * FROM " + tabla);
+
+    /// <summary>Writes a dBASE III table in the company folder; mezok are "NAME TYPE LENGTH".</summary>
+    private void Dbf(string nev, string[] mezok, params string[][] sorok)
+    {
+        var m = mezok.Select(x => x.Split(' ')).ToList();
+        var b = new List<byte> { 3, 126, 1, 1 };
+        b.AddRange(BitConverter.GetBytes(sorok.Length));
+        b.AddRange(BitConverter.GetBytes((short)(33 + 32 * m.Count)));
+        b.AddRange(BitConverter.GetBytes((short)(1 + m.Sum(x => int.Parse(x[2])))));
+        b.AddRange(new byte[17]); b.Add(0x64); b.AddRange(new byte[2]);
+        foreach (var x in m)
+        {
+            b.AddRange(Encoding.ASCII.GetBytes(x[0].PadRight(11, '\0')));
+            b.Add((byte)x[1][0]); b.AddRange(new byte[4]); b.Add(byte.Parse(x[2])); b.AddRange(new byte[15]);
+        }
+        b.Add(0x0D);
+        foreach (var s in sorok)
+        {
+            b.Add((byte)' ');
+            for (int i = 0; i < m.Count; i++)
+                b.AddRange(Encoding.GetEncoding(852).GetBytes(s[i].PadRight(int.Parse(m[i][2]))));
+        }
+        b.Add(0x1A);
+        File.WriteAllBytes(Path.Combine(ceg.KonyvelesiAllomanyEleresiUtvonala, nev), b.ToArray());
+    }
+
+    private class TesztFoAblak : IMainView
+    {
+        private readonly Form form = new Form();
+        public string FolyamatJelzo { get; set; }
+        public Control ElmentettControl { get; set; } = new Panel();
+        public Control.ControlCollection Controls => form.Controls;
+        public void BeallitMenuAllapot(bool allapot) { }
+        public void MenuEngedelyezese() { }
+        public void ClearAutomataDonwloadToolStripLabel() { }
+    }
+
+    /// <summary>The bank screen with a fixed selection instead of the grid's.</summary>
+    private class KijeloltTetelesAblak : BankFeldolgozasForm, IBankFeldolgozasView
+    {
+        private readonly BankiTetel tetel;
+        public KijeloltTetelesAblak(Ceg ceg, BankiTetel tetel) : base(new TesztFoAblak(), ceg) => this.tetel = tetel;
+        List<BankiTetel> IBankFeldolgozasView.KijeloltBankiTetelek => new List<BankiTetel> { tetel };
+    }
+}

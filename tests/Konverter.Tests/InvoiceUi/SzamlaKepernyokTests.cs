@@ -1,0 +1,213 @@
+using System;
+using System.Collections.Generic;
+using System.Data.Entity;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using Konverter.Caldarel;
+using Konverter.Caldarel.Models;
+using Konverter.Caldarel.Presenter;
+using Konverter.Caldarel.Services;
+using Konverter.Caldarel.Views;
+using Konverter.Core.Services;
+using Konverter.Core.Services.Interfaces;
+using Konverter.Data;
+using Konverter.Data.Entities;
+using Konverter.Tests.CoreUi;
+using Konverter.Tests.Data;
+using Konverter.Tests.Invoice;
+using Xunit;
+
+namespace Konverter.Tests.InvoiceUi;
+
+/// <summary>
+/// The invoice screens' presenters with window-less views: file source to posted dBASE files, the
+/// NAV download, and the management of the stored NAV rows.
+/// </summary>
+[Collection("Adatbazis")]
+public class SzamlaKepernyokTests : FeladasTestBase
+{
+    public SzamlaKepernyokTests()
+    {
+        TesztAdatbazis.Letrehoz();
+        Program.FoForm ??= new KonverterForm { IsMdiContainer = true };
+    }
+
+    private static void Var(Func<bool> feltetel)
+    {
+        for (var ora = Stopwatch.StartNew(); !feltetel(); Thread.Sleep(10))
+        {
+            Application.DoEvents();
+            Assert.True(ora.Elapsed < TimeSpan.FromSeconds(30), "időtúllépés");
+        }
+    }
+
+    /// <summary>A dBASE III table of the bookkeeping program with character fields ("NAME:LENGTH").</summary>
+    private static void DbfIras(Ceg ceg, string nev, string[] mezok, params string[][] sorok)
+    {
+        var m = mezok.Select(x => (Nev: x.Split(':')[0], Hossz: int.Parse(x.Split(':')[1]))).ToList();
+        var b = new List<byte> { 3, 126, 1, 1 };
+        b.AddRange(BitConverter.GetBytes(sorok.Length));
+        b.AddRange(BitConverter.GetBytes((short)(33 + 32 * m.Count)));
+        b.AddRange(BitConverter.GetBytes((short)(1 + m.Sum(x => x.Hossz))));
+        b.AddRange(new byte[17]); b.Add(0x64); b.AddRange(new byte[2]);
+        foreach (var (mezo, hossz) in m)
+        {
+            b.AddRange(Encoding.ASCII.GetBytes(mezo.PadRight(11, '\0')));
+            b.Add((byte)'C'); b.AddRange(new byte[4]); b.Add((byte)hossz); b.AddRange(new byte[15]);
+        }
+        b.Add(0x0D);
+        foreach (var sor in sorok)
+            b.AddRange(Encoding.ASCII.GetBytes(" " + string.Concat(m.Select((x, i) => (i < sor.Length ? sor[i] : "").PadRight(x.Hossz)))));
+        b.Add(0x1A);
+        File.WriteAllBytes(Path.Combine(ceg.KonyvelesiAllomanyEleresiUtvonala, nev), b.ToArray());
+    }
+
+    private static Ceg MentettCeg()
+    {
+        var db = KonverterDbContext.GetDb();
+        db.Cegek.Add(new Ceg { Id = "T01", Nev = "Teszt Kft.", Adoszam = "12345678241", TevesUtalas = "0", _0SzazalekosAfaKulcsKod = "0" });
+        db.SaveChanges();
+        return db.Cegek.Find("T01");
+    }
+
+    [Fact]
+    public void KimenoSzamlakFajlbol_KonyvelesGeneralasaEsFeladasDbfFajlokba()
+    {
+        var ceg = UjCeg(CalsaVelAzonosito.Wujegyke);
+        ceg.InternetesVevokKodja = "00042";
+        DbfIras(ceg, "naplo.dbf", new[] { "NAPLO:1", "NAPLONEV:30", "NAPLOFOK:8", "NAPLOTK:1", "ATLEPSZLA:8" }, new[] { "V" }, new[] { "D" }, new[] { "P" });
+        DbfIras(ceg, "kisz.dbf", new[] { "SZAMLA:7", "AZON:20" }, new[] { "     99", "K-0" });
+        DbfIras(ceg, "kulkisz.dbf", new[] { "SZAMLA:7", "AZON:20" });
+        string Elem(string s) => $"<i:invoice xmlns=\"{DataNs}\" xmlns:base=\"{BaseNs}\">{s}</i:invoice>";
+        string fajl = Fajl("nav.xml", "<i:Invoices xmlns:i=\"http://schemas.nav.gov.hu/dto/invoices\">" + Elem(NavSzamla("K-1", "2024-03-02", "HUF", 1, 1000)) + "</i:Invoices>");
+        var dialog = new FajlDialogService { Fajl = fajl, Tol = new DateTime(2024, 3, 1), Ig = new DateTime(2024, 3, 31), Mappa = Path.Combine(mappa, "mentes") };
+        Directory.CreateDirectory(dialog.Mappa);
+        var view = new TesztSzamlakFeldolgozasaView();
+        var model = new SzamlakFeldolgozasaModel(ceg, true);
+        var presenter = new SzamlakFeldolgozasaPresenter(view, model, Program.FoForm, dialog, new SegedprogramokService(), new DbfReaderService(ceg.Konyveloprogram))
+        {
+            AdatszolgaltatasForrasa = AdatszolgaltatasForrasa.NavOnlineSzamlaXmlFajl,
+            SzamlaImportFajlBeolvasoServiceFactory = new SzamlaImportFajlBeolvasoServiceFactory()
+        };
+        presenter.BetoltView();
+        presenter.SzamlakBeolvasasaFajlbol();
+        Assert.Equal("K-1", Assert.Single(model.Szamlak).Sorszam);
+
+        // Outgoing postings open the ledger account screen first; its Tovább button starts the generation.
+        view.Kivalt(nameof(view.GeneralKonyveles));
+        var fokonyviSzamok = Program.FoForm.MdiChildren.OfType<FokonyviSzamokBeallitasaView>().Single();
+        typeof(FokonyviSzamokBeallitasaView).GetMethod("BtnTovabb_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(fokonyviSzamok, new object[] { null, EventArgs.Empty });
+        view.Kivalt(nameof(view.KitoltPartnerkodok));
+        Assert.True(view.FeladasEngedelyezve);
+        Assert.Equal("00042", model.Szamlak[0].Partnerkod);
+
+        var feladasView = new TesztFeladasView();
+        var feladasModel = new KimenoSzamlaFeladasModel(ceg, model.Szamlak, model.KonyvelesbolAtvettAdatok);
+        var feladas = new FeladasPresenter(feladasView, feladasModel, new DbfReaderService(ceg.Konyveloprogram), new FeladasService(), dialog, new FajlService(),
+            new BackupService(new FileOperationWrapper(), ceg, int.Parse(Program.KivalasztottKonyvelesiEv), Program.verzioszam), new ProgramInfoService(), new RendszerInfoService());
+        feladas.MegjelenitView();
+        (feladasView.ForintosKezdoSzamlasorszam, feladasView.DevizasKezdoSzamlasorszam) = ("100", "500");
+        (feladasView.ForintosPartnerNaplo, feladasView.ForintosPenztarNaplo, feladasView.DevizasPartnerNaplo) = ("V", "P", "D");
+        // The default backup folder (under %HOME%) is then missing, so the backup asks for a folder (dialog.Mappa).
+        string home = Environment.GetEnvironmentVariable("HOME");
+        Environment.SetEnvironmentVariable("HOME", mappa);
+        try { feladasView.Indit(); }
+        finally { Environment.SetEnvironmentVariable("HOME", home); }
+
+        Assert.Empty(feladasView.Uzenetek);
+        Assert.True(File.Exists(Path.Combine(ceg.KonyvelesiAllomanyEleresiUtvonala, "felkisz.dbf")), string.Join("\n", dialog.Uzenetek));
+        var kisz = Dbf(ceg, "felkisz.dbf").Single();
+        Assert.Equal(("100", "K-1", "00042", "1270.00"), (kisz["SZAMLA"], kisz["AZON"], kisz["VSZ"], kisz["VEGOSSZ"]));
+        var nt = Dbf(ceg, "felnt.dbf").Select(t => (t["TK"], t["FOKSZAM"], t["OSSZ"]));
+        Assert.Equal(new[] { ("T", "311", "1270.00"), ("K", "911", "1000.00"), ("K", "467", "270.00") }, nt);
+        Assert.True(Directory.GetFileSystemEntries(dialog.Mappa).Length > 0, string.Join("\n", dialog.Uzenetek));
+    }
+
+    [Fact]
+    public void SzamlakLetoltese_NavHelyettesitoSzerverrol()
+    {
+        string szamlak = Path.Combine(mappa, "nav");
+        Directory.CreateDirectory(szamlak);
+        File.WriteAllText(Path.Combine(szamlak, "K-1.xml"), $"<InvoiceData xmlns=\"{DataNs}\" xmlns:base=\"{BaseNs}\">" +
+            NavSzamla("K-1", "2024-03-02", "HUF", 1, 1000).Replace("11111111", "12345678") + "</InvoiceData>");
+        var ceg = MentettCeg();
+        var felhasznalo = new TechnikaiFelhasznalo { Nev = "tesztuser", Jelszo = "Jelszo1", Alairokulcs = "ab-12-cd" };
+        var figyelo = new TcpListener(IPAddress.Loopback, 0);
+        figyelo.Start();
+        int port = ((IPEndPoint)figyelo.LocalEndpoint).Port;
+        figyelo.Stop();
+        string gyoker = AppDomain.CurrentDomain.BaseDirectory;
+        while (!Directory.Exists(Path.Combine(gyoker, "stubs", "servers", "nav"))) gyoker = Path.GetDirectoryName(gyoker);
+        using var szerver = Process.Start(new ProcessStartInfo("python3", $"\"{Path.Combine(gyoker, "stubs", "servers", "nav", "nav_server.py")}\" --dir \"{szamlak}\" --port {port} " +
+            $"--login {felhasznalo.Nev} --password {felhasznalo.Jelszo} --signkey {felhasznalo.Alairokulcs}") { UseShellExecute = false });
+        try
+        {
+            using var http = new HttpClient { BaseAddress = new Uri($"http://127.0.0.1:{port}/") };
+            Var(() => { try { using (new TcpClient("127.0.0.1", port)) return true; } catch (SocketException) { return false; } });
+            var model = new KimenoSzamlakLetolteseModel(new CaldarelHttpClient(http, new KeresFactory(ceg.TaxpayerId, felhasznalo, true)), ceg, new KonyvelesbolAtvettAdatok());
+            var view = new TesztLetoltesView();
+            var presenter = new SzamlakLetoltesePresenter(view, model) { DialogService = new TesztDialogService() };
+            presenter.BetoltView(view, EventArgs.Empty);
+            view.Tol = new DateTime(2024, 3, 1);
+            view.Ig = new DateTime(2024, 3, 31);
+
+            presenter.LekerSzamlaKivonatokAsync(view, EventArgs.Empty);
+            Var(() => view.Kesz);
+            Assert.Equal("K-1", Assert.Single(model.SzamlaKivonatok).SzamlaSorszam);
+            view.Kesz = false;
+            presenter.LetoltSzamlakAsync(view, EventArgs.Empty);
+            Var(() => view.Kesz);
+
+            Assert.Empty(view.Uzenetek);
+            Assert.Equal(SzamlaKivonat.SzamlaKivonatAllapot.Letolve, model.SzamlaKivonatok[0].Allapot);
+            var adat = Assert.Single(KonverterDbContext.GetDb().CaldarelAdatok.ToList());
+            Assert.Equal(("K-1", 1270m, CaldarelAdatAllapot.Letoltott), (adat.SzamlaSorszam, adat.BruttoVegosszeg, adat.Allapot));
+        }
+        finally
+        {
+            szerver.Kill();
+        }
+    }
+
+    [Fact]
+    public void SzamlakKezelese_AllapotModositasEsTorles()
+    {
+        var ceg = MentettCeg();
+        var db = KonverterDbContext.GetDb();
+        foreach (var sorszam in new[] { "A-1", "A-2" })
+            db.CaldarelAdatok.Add(new KSzOsaAdat { SzamlaSorszam = sorszam, Partnernev = "Vevő", Devizanem = "HUF", KibocsatasDatuma = new DateTime(2024, 3, 1), Allapot = CaldarelAdatAllapot.Letoltott, Xml = new byte[0], Ceg = ceg });
+        db.SaveChanges();
+        var view = new TesztAdatokKezeleseView();
+        var model = new CaldarelAdatokKezeleseModel(ceg, new KonyvelesbolAtvettAdatok(), true);
+        new CaldarelAdatokKezelesePresenter(view, model, new SegedprogramokService(), new TesztDialogService()).MegjelenitView();
+        view.Betolt();
+        Assert.Equal(2, model.LetoltottCaldarelAdatok.Count);
+
+        view.Kijelolt.Add(model.LetoltottCaldarelAdatok.First(a => a.SzamlaSorszam == "A-2"));
+        view.Elutasit();
+        view.Szur();
+        Assert.Equal("A-1", Assert.Single(model.LetoltottCaldarelAdatok).SzamlaSorszam);
+        Assert.Equal(CaldarelAdatAllapot.Elutasitott, db.CaldarelAdatok.AsNoTracking().Single(a => a.SzamlaSorszam == "A-2").Allapot);
+
+        view.TorolMindet();
+        Assert.Empty(model.LetoltottCaldarelAdatok);
+        Assert.Empty(db.CaldarelAdatok.AsNoTracking().ToList());
+    }
+
+    /// <summary>Hands the invoice file and period to the file-reading presenter.</summary>
+    private class FajlDialogService : TesztDialogService, IDialogService
+    {
+        public string Fajl;
+        public DateTime Tol, Ig;
+        public new string OpenFileDialogMegjelenitese(string filter) => Fajl;
+        public new (DateTime TolDtpValue, DateTime IgDtpValue) IdoszakValasztoDialogMegjelenitese(string title) => (Tol, Ig);
+    }
+}
