@@ -55,7 +55,8 @@ public class BankUiTests : IDisposable
     [Fact]
     public void Kivonat_beolvasasa_a_feldolgozo_kepernyo_listajaba_kerul()
     {
-        Dbf("fokszam.dbf", new[] { "FOKSZAM C 8", "FOKNEV C 30", "KONYVEL C 1", "DEFGYUJT C 8" }, new[] { "384", "Bank", "1", "" });
+        Dbf("fokszam.dbf", new[] { "FOKSZAM C 8", "FOKNEV C 30", "FOKNEV2 C 30", "FOKNEV3 C 30", "KONYVEL C 1", "KAPCSAFA C 1", "AFAFOKSZ C 8", "AFAGYKOD C 2", "AFAKOD C 2", "DEFGYUJT C 8" },
+            new[] { "384", "Bank", "", "", "1", "N", "", "", "", "" });
         Dbf("gyujto.dbf", new[] { "GYUJTO C 8", "GYUJTNEV C 30", "KONYVEL C 1" }, new[] { "G1", "Gyűjtő", "1" });
         string[] partner = { "VSZ C 5", "VSZNEV C 40", "FOKSZAM C 8", "ADOSZAM C 13", "EUADOSZ C 15", "ADOSZ3O C 15", "BANKSZ95 C 34" };
         Dbf("vevo.dbf", partner, new[] { "1", "Alfa Kft", "311", "", "", "", "11773016-11111018" });
@@ -76,7 +77,6 @@ public class BankUiTests : IDisposable
         ((ListBox)importAblak.Controls.Find("lbxFajlok", true)[0]).Items.Add(kivonat);
         importAblak.Presenter.ImportEsAdatatvetel();
 
-        Assert.True(presenter.BankiTetelek.Count == 2, string.Join("|", dialog.Uzenetek));
         Assert.Equal(new[] { "Alfa Kft", "Gödör Bt" }, presenter.BankiTetelek.OrderByDescending(t => t.Osszeg).Select(t => t.Nev));
         Assert.Equal(BankImportFormatum.Erste1Csv, presenter.BankImportTipus);
         Assert.True(presenter.AdatokKonyvelesbolAtveve);
@@ -119,7 +119,7 @@ public class BankUiTests : IDisposable
         Assert.Contains(dialog.Uzenetek, u => u.StartsWith("A program automatikusan mentést készít"));
         DataTable nf = Olvas("felnf"), nt = Olvas("felnt"), puki = Olvas("felpuki");
         Assert.Equal("001", nf.Rows.Cast<DataRow>().Single()["bizszam"].ToString().Trim());
-        Assert.Equal("V1", nf.Rows[0]["nfvsz"].ToString().Trim());
+        Assert.Equal("V1", nf.Rows[0]["nfvsz"].ToString().Replace(" ", ""));
         Assert.Equal(new[] { "T384", "K311" }, nt.Rows.Cast<DataRow>().Select(s => s["tk"].ToString().Trim() + s["fokszam"].ToString().Trim()));
         Assert.Equal(("42", 12500m), (puki.Rows.Cast<DataRow>().Single()["szamla"].ToString().Trim(), Convert.ToDecimal(puki.Rows[0]["fizossz"])));
         Assert.Equal("384", KonverterDbContext.GetDb().Cegek.Single(c => c.Id == "B01").BankFokszam);

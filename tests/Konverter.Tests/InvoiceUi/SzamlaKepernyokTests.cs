@@ -90,6 +90,10 @@ public class SzamlaKepernyokTests : FeladasTestBase
         string fajl = Fajl("nav.xml", "<i:Invoices xmlns:i=\"http://schemas.nav.gov.hu/dto/invoices\">" + Elem(NavSzamla("K-1", "2024-03-02", "HUF", 1, 1000)) + "</i:Invoices>");
         var dialog = new FajlDialogService { Fajl = fajl, Tol = new DateTime(2024, 3, 1), Ig = new DateTime(2024, 3, 31), Mappa = Path.Combine(mappa, "mentes") };
         Directory.CreateDirectory(dialog.Mappa);
+        // The backup goes to the backup folder setting (internal Settings class), here the test folder; not saved.
+        var beallitasok = (System.Configuration.ApplicationSettingsBase)typeof(Program).Assembly.GetType("Konverter.Properties.Settings").GetProperty("Default").GetValue(null);
+        object mentesHelye = beallitasok["BiztonsagiMentesHelye"];
+        beallitasok["BiztonsagiMentesHelye"] = dialog.Mappa;
         var view = new TesztSzamlakFeldolgozasaView();
         var model = new SzamlakFeldolgozasaModel(ceg, true);
         var presenter = new SzamlakFeldolgozasaPresenter(view, model, Program.FoForm, dialog, new SegedprogramokService(), new DbfReaderService(ceg.Konyveloprogram))
@@ -116,11 +120,8 @@ public class SzamlaKepernyokTests : FeladasTestBase
         feladas.MegjelenitView();
         (feladasView.ForintosKezdoSzamlasorszam, feladasView.DevizasKezdoSzamlasorszam) = ("100", "500");
         (feladasView.ForintosPartnerNaplo, feladasView.ForintosPenztarNaplo, feladasView.DevizasPartnerNaplo) = ("V", "P", "D");
-        // The default backup folder (under %HOME%) is then missing, so the backup asks for a folder (dialog.Mappa).
-        string home = Environment.GetEnvironmentVariable("HOME");
-        Environment.SetEnvironmentVariable("HOME", mappa);
         try { feladasView.Indit(); }
-        finally { Environment.SetEnvironmentVariable("HOME", home); }
+        finally { beallitasok["BiztonsagiMentesHelye"] = mentesHelye; }
 
         Assert.Empty(feladasView.Uzenetek);
         Assert.True(File.Exists(Path.Combine(ceg.KonyvelesiAllomanyEleresiUtvonala, "felkisz.dbf")), string.Join("\n", dialog.Uzenetek));
@@ -200,6 +201,18 @@ public class SzamlaKepernyokTests : FeladasTestBase
         view.TorolMindet();
         Assert.Empty(model.LetoltottCaldarelAdatok);
         Assert.Empty(db.CaldarelAdatok.AsNoTracking().ToList());
+    }
+
+    [Fact]
+    public void AnalitikaFejlec_UresreAllitasNemIrjaAzElozoSzamlat()
+    {
+        var szamla = new Szamla(true) { Onellenorzes = true };
+        szamla.Analitika = new Analitika(szamla);
+        var fejlec = new Konverter.Caldarel.UserControls.AnalitikaFejlecUserControl { Model = szamla };
+
+        fejlec.Model = null;
+
+        Assert.True(szamla.Onellenorzes);
     }
 
     /// <summary>Hands the invoice file and period to the file-reading presenter.</summary>

@@ -19,8 +19,7 @@ public abstract class TesztNezet : IView
     public bool Enabled { get; set; } = true;
     public void Letilt() => Enabled = false;
     public void Engedelyez() => Enabled = true;
-    public void Megjelenit() { }
-    public void Bezar() { }
+    public void Megjelenit() { } public void Bezar() { }
     public bool KerdesMegjelenitese(string uzenet, bool kijeloltIgenGomb = true) { Uzenetek.Add(uzenet); return true; }
     public void InfoMegjelenitese(string uzenet, bool figyelmeztetes = false) => Uzenetek.Add(uzenet);
     public void HibauzenetMegjelenitese(string uzenet) => Uzenetek.Add(uzenet);
@@ -40,47 +39,25 @@ public class TesztSzamlakFeldolgozasaView : TesztNezet, ISzamlakFeldolgozasaView
     public object SzamlakDataGridViewDataSource { get; set; }
     public Szamla KivalasztottSzamla { get; set; }
     public KontirTetel KivalasztottKontirTetel => null;
-    public Szamla AnalitikaFejlecUserControlModel { set { } }
-    public Analitika AnalitikaUserControlModel { set { } }
-    public Kontirozas KontirozasUserControlModel { set { } }
+    public Szamla AnalitikaFejlecUserControlModel { set { } } public Analitika AnalitikaUserControlModel { set { } } public Kontirozas KontirozasUserControlModel { set { } }
     public SzamlakFeldolgozasaPresenter Presenter { get; set; }
-    public string Info { set { } }
-    public object UgyelIranyDataSource { set { } }
-    public bool LathatoPartnerKodokAutomatikusKitolteseGomb { set { } }
+    public string Info { set { } } public object UgyelIranyDataSource { set { } } public bool LathatoPartnerKodokAutomatikusKitolteseGomb { set { } }
     public List<Szamla> KivalasztottSzamlak { get; } = new List<Szamla>();
-    public bool HarmadikOrszagbeliAdoazonositoOszlopVisible { set { } }
-    public bool BtnTallozEnabled { get; set; }
-    public bool BtnTallozVisible { get; set; }
-    public bool BtnSzamlakKezeleseEnabled { get; set; }
-    public bool BtnSzamlakKezeleseVisible { get; set; }
+    public bool HarmadikOrszagbeliAdoazonositoOszlopVisible { set { } } public bool BtnTallozEnabled { get; set; } public bool BtnTallozVisible { get; set; }
+    public bool BtnSzamlakKezeleseEnabled { get; set; } public bool BtnSzamlakKezeleseVisible { get; set; }
     public int KontirozasUserControlColGyujtoMaxInputLength { get; set; }
     public bool GyujtoOszlopAktiv => false;
     public bool FeladasEngedelyezve;
-    public void BeallitBtnAdatokKonyvelesbolEnabled(bool engedelyezve) { }
-    public void BeallitBtnSzamlakKezeleseEnabled(bool engedelyezve) { }
-    public void BeallitBtnKonyvelesEnabled(bool engedelyezve) { }
-    public void BeallitBtnExportEnabled(bool engedelyezve) { }
-    public void BeallitBtnTorzsadatokKereseseEnabled(bool engedelyezve) { }
-    public void BeallitBtnMuveletekEnabled(bool engedelyezve) { }
+    public void BeallitBtnAdatokKonyvelesbolEnabled(bool engedelyezve) { } public void BeallitBtnSzamlakKezeleseEnabled(bool engedelyezve) { } public void BeallitBtnKonyvelesEnabled(bool engedelyezve) { }
+    public void BeallitBtnExportEnabled(bool engedelyezve) { } public void BeallitBtnTorzsadatokKereseseEnabled(bool engedelyezve) { } public void BeallitBtnMuveletekEnabled(bool engedelyezve) { }
     public void BeallitBtnFeladasEnabled(bool engedelyezve) => FeladasEngedelyezve = engedelyezve;
-    public void BeallitAnalitikaFejlecControlEnabled(bool engedelyezve) { }
-    public void BeallitKontirozasControlEnabled(bool engedelyezve) { }
-    public void BeallitAnalitikaTorzsControlEnabeld(bool engedelyezve) { }
-    public void BeallitBtnTesztAdatok(bool engedelyezve) { }
-    public void BeallitTsmiKeszpenzesSzamlakKerekiteseEnabled(bool engedelyezve) { }
-    public bool AktivSzamlakGrid() => true;
-    public bool AktivKontirozasGrid() => false;
-    public void AktivalSzamlakGrid() { }
-    public void AktivalKontirozasGrid() { }
-    public void Visszaallit() { }
-    public void BeallitUgyletIranyOszlopCsakOlvashatora() { }
+    public void BeallitAnalitikaFejlecControlEnabled(bool engedelyezve) { } public void BeallitKontirozasControlEnabled(bool engedelyezve) { } public void BeallitAnalitikaTorzsControlEnabeld(bool engedelyezve) { }
+    public void BeallitBtnTesztAdatok(bool engedelyezve) { } public void BeallitTsmiKeszpenzesSzamlakKerekiteseEnabled(bool engedelyezve) { } public bool AktivSzamlakGrid() => true;
+    public bool AktivKontirozasGrid() => false; public void AktivalSzamlakGrid() { } public void AktivalKontirozasGrid() { }
+    public void Visszaallit() { } public void BeallitUgyletIranyOszlopCsakOlvashatora() { }
     public string[] MegjelenitFajlValasztoDialogusAblak(string filter) => null;
-    public void BeallitBtnPartnerKodokAutomatikusKitolteseEnabled(bool engedelyezve) { }
-    public void FrissitGrid() { }
-    public void BeallitTsmiFizetisModModositasaEnabled(bool v) { }
-    public void AnalitikaGridRefresh() { }
-    public void KontirozasGridRefresh() { }
-    public void SzamlakSzamaLblTextFrissitese(int osszesSzamlaSzama, int kihagyasraJeloltSzamlakSzama) { }
+    public void BeallitBtnPartnerKodokAutomatikusKitolteseEnabled(bool engedelyezve) { } public void FrissitGrid() { } public void BeallitTsmiFizetisModModositasaEnabled(bool v) { }
+    public void AnalitikaGridRefresh() { } public void KontirozasGridRefresh() { } public void SzamlakSzamaLblTextFrissitese(int osszesSzamlaSzama, int kihagyasraJeloltSzamlakSzama) { }
 }
 
 public class TesztFeladasView : TesztNezet, IFeladasView
@@ -102,8 +79,7 @@ public class TesztFeladasView : TesztNezet, IFeladasView
     public void BeallitDevizasKezdoSzamlasorszamEnabled(bool allapot) { }
     public void BeallitDevizasPartnerNaploEnabled(bool allapot) => DevizasPartnerNaploEnabled = allapot;
     public void UzenetMegjelenitese(string szoveg, bool figyelmeztetes = false) => Uzenetek.Add(szoveg);
-    public void Show() { }
-    public void Close() { }
+    public void Show() { } public void Close() { }
 }
 
 public class TesztLetoltesView : TesztNezet, ISzamlakLetolteseView
@@ -117,9 +93,7 @@ public class TesztLetoltesView : TesztNezet, ISzamlakLetolteseView
     public object DataGridViewDataSource { get => grid.DataSource; set => grid.DataSource = value; }
     public DataGridViewRowCollection GridSorok => grid.Rows;
     public int LetoltendoOszlopIndex => grid.Columns[nameof(SzamlaKivonat.Letoltendo)].Index;
-    public void BeallitDtpTolEnabled(bool engedelyezve) { }
-    public void BeallitDtpIgEnabled(bool engedelyezve) { }
-    public void BeallitBtnSzamlakKivonatosLekereseEnabled(bool engedelyezve) { }
+    public void BeallitDtpTolEnabled(bool engedelyezve) { } public void BeallitDtpIgEnabled(bool engedelyezve) { } public void BeallitBtnSzamlakKivonatosLekereseEnabled(bool engedelyezve) { }
     public void BeallitBtnSzamlakLetolteseEnabled(bool engedelyezve) { }
     public void BeallitBtnTovabbEnabled(bool engedelyezve) => Kesz = engedelyezve;
     public void BeallitGridRendezhetoseg(bool rendezheto) { }
