@@ -6,8 +6,6 @@ namespace Raptorious.SharpMt940Lib
 {
     internal class CustomerStatementMessage
     {
-        public string Account { get; set; }
-        public string Description { get; set; }
         public ICollection<Transaction> Transactions { get; } = new List<Transaction>();
     }
 }

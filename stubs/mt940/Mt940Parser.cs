@@ -11,7 +11,7 @@ namespace Raptorious.SharpMt940Lib
 {
     /// <summary>
     /// Parses MT940 statements: messages end at a trailer line; every line starting with ':' is a
-    /// field (:25: account, :60F:/:60M: opening balance, :61: transaction, :86: its text) and other
+    /// field (:60F:/:60M: opening balance, :61: transaction, :86: its text) and other
     /// lines continue the previous field. Lines before the first field of a message are header.
     /// </summary>
     internal static class Mt940Parser
@@ -54,9 +54,6 @@ namespace Raptorious.SharpMt940Lib
             {
                 switch (tag)
                 {
-                    case "25":
-                        uzenet.Account = ertek.Trim();
-                        break;
                     case "60F":
                     case "60M":
                         // D/C mark, YYMMDD date, then the currency code.
@@ -68,7 +65,6 @@ namespace Raptorious.SharpMt940Lib
                         break;
                     case "86":
                         if (tranzakcio != null) tranzakcio.Description = ertek;
-                        else uzenet.Description = ertek;
                         tranzakcio = null;
                         break;
                 }
@@ -94,7 +90,6 @@ namespace Raptorious.SharpMt940Lib
             string jel = m.Groups[3].Value;
             return new Transaction
             {
-                ValueDate = ertekNap,
                 EntryDate = konyvelesNap,
                 DebitCredit = jel == "D" ? DebitCredit.Debit : jel == "C" ? DebitCredit.Credit : jel == "RD" ? DebitCredit.ReverseDebit : DebitCredit.ReverseCredit,
                 Amount = new Money(decimal.Parse(m.Groups[5].Value.Replace(",", cultureInfo.NumberFormat.NumberDecimalSeparator).TrimEnd('.', ','), cultureInfo), new Currency(deviza)),

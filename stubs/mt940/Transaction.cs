@@ -6,7 +6,6 @@ namespace Raptorious.SharpMt940Lib
 {
     internal class Transaction
     {
-        public DateTime ValueDate { get; set; }
         public DateTime? EntryDate { get; set; }
         public DebitCredit DebitCredit { get; set; }
         public Money Amount { get; set; }

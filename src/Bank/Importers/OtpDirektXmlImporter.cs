@@ -78,7 +78,7 @@ namespace Konverter.Bank.Importers
             if (item.CdtDbtInd == "CRDT")
             {
                 name = Segedprogramok.CleanString(item.NtryDtls?.TxDtls?.RltdPties?.Dbtr?.Nm ?? "");
-                bankAccount = Segedprogramok.CleanString(item.NtryDtls?.TxDtls?.RltdPties?.DbtrAcct?.Id?.Othr?.Id ?? "");
+                bankAccount = Segedprogramok.TisztitBankszamlaszam(item.NtryDtls?.TxDtls?.RltdPties?.DbtrAcct?.Id?.Othr?.Id ?? "");
             }
             else
             {

@@ -169,7 +169,7 @@ namespace Konverter.Bank.Presenters
                 "https://elvito.hu/konverter-banki-formatumok?bankid=otp&formatumid=internetbankxlsx",
                 TetelSorrend.TranzakcioDatumaSzerintiSorrend);
             _view.OtpCsvRbtmTag = new BankImportTipus(BankImportFormatum.OTPDirektCsv,
-                "csv",
+                "xml",
                 "https://elvito.hu/konverter-banki-formatumok?bankid=otp&formatumid=csv",
                 TetelSorrend.TranzakcioDatumaSzerintiSorrend);
             _view.PolgariBankXmlRbtnTag = new BankImportTipus(BankImportFormatum.PolgariBankXml,

@@ -47,7 +47,6 @@ public class SzamlazzHuCsvRekord
     public decimal TetelBruttoErtek { get; set; }
     public string TetelArbevetelFokonyv { get; set; }
     public string TetelArbevetelAfa { get; set; }
-    public string TetelGazdasagiEsemeny { get; set; }
     public string TetelAfaGazdasagiEsemeny { get; set; }
     public string TetelMegjegyzes { get; set; }
     public string TetelArresAfaalap { get; set; }

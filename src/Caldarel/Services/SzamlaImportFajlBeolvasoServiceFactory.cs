@@ -4,22 +4,21 @@ using Konverter.Caldarel.Services.Interfaces;
 namespace Konverter.Caldarel.Services
 {
     /// <summary>
-    /// Chooses the reader by data source; any unlisted source falls back to the CSV reader. The
-    /// FREE version reads in demo mode (at most 50 invoices).
+    /// Chooses the reader by data source; any unlisted source falls back to the CSV reader. Demo
+    /// mode is always off here.
     /// </summary>
     public class SzamlaImportFajlBeolvasoServiceFactory : ISzamlaImportFajlBeolvasoServiceFactory
     {
         public ISzamlaImportFajlBeolvasoService Letrehoz(AdatszolgaltatasForrasa adatszolgaltatasForrasa)
         {
-            bool demo = Program.PROGRAM_VERZIO == ProgramVerzio.FREE;
             switch (adatszolgaltatasForrasa)
             {
                 case AdatszolgaltatasForrasa.AdohatosagiEllenorzesiAdatszolgaltatasXmlFajl:
-                    return new AdohatosagiXmlBeolvasoService(demo);
+                    return new AdohatosagiXmlBeolvasoService(false);
                 case AdatszolgaltatasForrasa.NavOnlineSzamlaXmlFajl:
                     return new NavOnlineSzamlaXmlBeolvasoService();
                 default:
-                    return new SzamlazzHuCsvBeolvasoService(demo);
+                    return new SzamlazzHuCsvBeolvasoService(false);
             }
         }
     }

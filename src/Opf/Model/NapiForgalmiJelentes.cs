@@ -1,6 +1,3 @@
-using System.Collections.Generic;
-using System.Linq;
-
 namespace Konverter.Opf.Model
 {
     /// <summary>
@@ -9,13 +6,7 @@ namespace Konverter.Opf.Model
     /// </summary>
     public class NapiForgalmiJelentes : Bizonylat
     {
-        public NapiForgalmiJelentes(V2_AEEnaplo.P11 p11, Naploallomany naploallomany) : base(naploallomany, p11.DTS)
-        {
-            ZarasSorszam = p11.ZSZ;
-            AddRekord(p11);
-        }
-
-        public NapiForgalmiJelentes(V1_AEEnaplo.P11 p11, Naploallomany naploallomany) : base(naploallomany, p11.DTS)
+        public NapiForgalmiJelentes(NapiZarasRekord p11, Naploallomany naploallomany) : base(naploallomany, p11.DTS)
         {
             ZarasSorszam = p11.ZSZ;
             AddRekord(p11);
@@ -48,25 +39,19 @@ namespace Konverter.Opf.Model
         public decimal SztornoTam { get; private set; }
         public decimal ValutaOsszegeForintban { get; set; }
 
-        public void AddRekord(V2_AEEnaplo.P11 p11) =>
-            Hozzaad(p11.NFO, p11.DTS, (p11.GYU ?? []).Select(g => (g.VC, g.FO, g.VI, g.GO, g.SZ)));
-
-        public void AddRekord(V1_AEEnaplo.P11 p11) =>
-            Hozzaad(p11.NFO, p11.DTS, (p11.GYU ?? []).Select(g => (g.VC, g.FO, g.VI, g.GO, g.SZ)));
-
-        private void Hozzaad(decimal napiForgalom, System.DateTime idopont, IEnumerable<(string vc, decimal fo, decimal vi, decimal go, decimal sz)> gyujtok)
+        public void AddRekord(NapiZarasRekord p11)
         {
-            NapiForgalom += napiForgalom;
-            if (idopont > Idopont) Idopont = idopont;
-            foreach (var (vc, fo, vi, go, sz) in gyujtok)
+            NapiForgalom += p11.NFO;
+            if (p11.DTS > Idopont) Idopont = p11.DTS;
+            foreach (var g in p11.GYU ?? [])
             {
-                switch (vc)
+                switch (g.VC)
                 {
-                    case "A": NapiForgalom05 += fo; Visszaru05 += vi; Gongyoleg05 += go; Sztorno05 += sz; break;
-                    case "B": NapiForgalom18 += fo; Visszaru18 += vi; Gongyoleg18 += go; Sztorno18 += sz; break;
-                    case "C": NapiForgalom27 += fo; Visszaru27 += vi; Gongyoleg27 += go; Sztorno27 += sz; break;
-                    case "D": NapiForgalomAjt += fo; VisszaruAjt += vi; GongyolegAjt += go; SztornoAjt += sz; break;
-                    case "E": NapiForgalomTam += fo; VisszaruTam += vi; GongyolegTam += go; SztornoTam += sz; break;
+                    case "A": NapiForgalom05 += g.FO; Visszaru05 += g.VI; Gongyoleg05 += g.GO; Sztorno05 += g.SZ; break;
+                    case "B": NapiForgalom18 += g.FO; Visszaru18 += g.VI; Gongyoleg18 += g.GO; Sztorno18 += g.SZ; break;
+                    case "C": NapiForgalom27 += g.FO; Visszaru27 += g.VI; Gongyoleg27 += g.GO; Sztorno27 += g.SZ; break;
+                    case "D": NapiForgalomAjt += g.FO; VisszaruAjt += g.VI; GongyolegAjt += g.GO; SztornoAjt += g.SZ; break;
+                    case "E": NapiForgalomTam += g.FO; VisszaruTam += g.VI; GongyolegTam += g.GO; SztornoTam += g.SZ; break;
                 }
             }
         }

@@ -5,14 +5,7 @@ namespace Konverter.Opf.Model
     /// </summary>
     public class Nyugta : Bizonylat
     {
-        public Nyugta(V2_AEEnaplo.P10 p10, Naploallomany naploallomany) : base(naploallomany, p10.DTS)
-        {
-            Sorszam = p10.NSZ;
-            Osszeg = p10.SUM;
-            ValutaOsszegeForintban = p10.VFT;
-        }
-
-        public Nyugta(V1_AEEnaplo.P10N p10, Naploallomany naploallomany) : base(naploallomany, p10.DTS)
+        public Nyugta(NyugtaRekord p10, Naploallomany naploallomany) : base(naploallomany, p10.DTS)
         {
             Sorszam = p10.NSZ;
             Osszeg = p10.SUM;

@@ -5,13 +5,7 @@ namespace Konverter.Opf.Model
     /// </summary>
     public class Penztarjelentes : Bizonylat
     {
-        public Penztarjelentes(V2_AEEnaplo.P12 p, Naploallomany naploallomany) : base(naploallomany, p.DTS)
-        {
-            (Keszpenz, Bankkartya, Ajandekutalvany, SzepKartya, Husegkartya) = (p.KP, p.BK, p.AU, p.SZK, p.HK);
-            (Smartcard, Gongyolegjegy, Kupon, Egyeb) = (p.SC, p.GJ, p.KU, p.EG);
-        }
-
-        public Penztarjelentes(V1_AEEnaplo.P12 p, Naploallomany naploallomany) : base(naploallomany, p.DTS)
+        public Penztarjelentes(PenztarjelentesRekord p, Naploallomany naploallomany) : base(naploallomany, p.DTS)
         {
             (Keszpenz, Bankkartya, Ajandekutalvany, SzepKartya, Husegkartya) = (p.KP, p.BK, p.AU, p.SZK, p.HK);
             (Smartcard, Gongyolegjegy, Kupon, Egyeb) = (p.SC, p.GJ, p.KU, p.EG);

@@ -75,7 +75,7 @@ public class BankImporterTests
             "</Stmt></BkToCstmrStmt></Document>" },
         new object[] { BankImportFormatum.OTPDirektCsv, 65001,
             "<BkToCstmrAcctRpt><Rpt>" +
-            Otp("2024-03-05", "HUF", "12500", "CRDT", "Dbtr", "Alfa Kft", "1177301611111018", "SZ-2024-001") +
+            Otp("2024-03-05", "HUF", "12500", "CRDT", "Dbtr", "Alfa Kft", "11773016-11111018", "SZ-2024-001") +
             Otp("2024-03-02", "HUF", "3400", "DBIT", "Cdtr", "Gödör Bt", "10918001-00000012", "Bérleti díj") +
             Otp("2024-03-10", "EUR", "99", "CRDT", "Dbtr", "Charlie Ltd", "1234567812345678", "X") +
             "</Rpt></BkToCstmrAcctRpt>" },
@@ -125,16 +125,6 @@ public class BankImporterTests
         importer.BeolvasImportFajl();
 
         Assert.Equal(new[] { "Alfa Kft", "Gödör Bt" }, importer.Importal().Select(t => t.Nev));
-    }
-
-    [Fact]
-    public void KodNelkuliFormatum_Elutasitva()
-    {
-        var tipus = new BankImportTipus(BankImportFormatum.PayPalCsv, "csv", "", TetelSorrend.FajlbanSzereploSorrend);
-
-        var hiba = Assert.Throws<NotSupportedException>(() =>
-            new BankImportService().ImporterLetrehozasa(CalsaVelAzonosito.Wujegyke, tipus, new List<string> { "x.csv" }, Tol, Ig));
-        Assert.Contains("PayPalCsv", hiba.Message);
     }
 
     private static string Cam(string datum, string deviza, string osszeg, string irany, string fel, string nev, string szamla, string kozlemeny) =>

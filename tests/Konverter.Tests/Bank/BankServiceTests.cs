@@ -1,10 +1,13 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
+using Konverter.Bank.CsvClassMaps;
 using Konverter.Bank.Dtos;
 using Konverter.Bank.Models;
 using Konverter.Bank.Services;
+using Konverter.Core.Services;
 using Konverter.Data;
 using Konverter.Data.Entities;
 using Xunit;
@@ -101,6 +104,15 @@ public class BankServiceTests
         Assert.Equal(("=\"SZ-1\"", "=\"1177\"", "VA01"), (sorok[0].PtBizonylatszam, sorok[0].Bankszamlaszam, sorok[0].Partnerkod));
         Assert.Equal(("311", "12500", "384, 385", "G", "200"), (sorok[0].Ellenszamla1, sorok[0].Osszeg1, sorok[0].Ellenszamla5, sorok[0].Gyujto5, sorok[0].Osszeg5));
         Assert.Equal(("igen", "-50"), (sorok[2].FeladasbolKihagyva, sorok[2].Osszeg));
+        // The payment layout writes the Export2 columns, then the payment columns.
+        string fajl = Path.Combine(Path.GetTempPath(), "bank_export3.csv");
+        new FajlService().BankiTetelExportCsvLetrehozasa<BankiTetelExport3, BankiTetelExport3ClassMap>(fajl, sorok);
+        string[] csv = File.ReadAllLines(fajl);
+        char elvalaszto = csv[0]["Feladásból kihagyva".Length];
+        Assert.Equal(4, csv.Length);
+        Assert.Equal(33, csv[0].Split(elvalaszto).Length);
+        Assert.Equal(("Szállítói pénzügyi teljesítések összege", "PT partner"), (csv[0].Split(elvalaszto)[25], csv[0].Split(elvalaszto)[32]));
+        Assert.EndsWith(elvalaszto + "VA01", csv[1]);
 
         var export2 = szolgaltatas.BankiTetelExport2ListGeneralasa(tetelek);
         Assert.Equal((10000m, 2500m), (export2[0].VevoiPenzugyiTeljesitesekOsszege, export2[0].SzallitoiPenzugyiTeljesitesekOsszege));

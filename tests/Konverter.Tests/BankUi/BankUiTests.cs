@@ -64,7 +64,8 @@ public class BankUiTests : IDisposable
         string kivonat = Path.Combine(mappa, "kivonat.csv");
         File.WriteAllText(kivonat, "Tranzakció dátuma,Partner neve,Partner számlaszáma,Közlemény,Tranzakció devizaneme,Tranzakció összege\n" +
             "2026-03-05,Alfa Kft,11773016-11111018,SZ-2026-001,HUF,12500\n2026-03-02,Gödör Bt,10918001-00000012,Bérleti díj,HUF,-3400\n", new UTF8Encoding(false));
-        ceg.UtoljaraHasznaltBankImport = BankImportFormatum.Erste1Csv;
+        // A format with no reader is refused with a message and the import window stays open.
+        ceg.UtoljaraHasznaltBankImport = BankImportFormatum.PayPalCsv;
 
         using var ablak = new BankFeldolgozasForm(new TesztFoAblak(), ceg);
         var presenter = BankPresenterFactory.Instace.BankFeldolgozasPresenterLetrehozasa(ablak, ceg);
@@ -74,7 +75,13 @@ public class BankUiTests : IDisposable
         Assert.False(ablak.Enabled);
         ((DateTimePicker)importAblak.Controls.Find("dtpTol", true)[0]).Value = new DateTime(2026, 3, 1);
         ((DateTimePicker)importAblak.Controls.Find("dtpIg", true)[0]).Value = new DateTime(2026, 3, 31);
-        ((ListBox)importAblak.Controls.Find("lbxFajlok", true)[0]).Items.Add(kivonat);
+        var fajlok = ((ListBox)importAblak.Controls.Find("lbxFajlok", true)[0]).Items;
+        fajlok.Add(kivonat);
+        importAblak.Presenter.ImportEsAdatatvetel();
+        Assert.Contains("PayPalCsv", dialog.Uzenetek.Last());
+        Assert.False(importAblak.IsDisposed);
+        ((RadioButton)importAblak.Controls.Find("rbtnErste1", true)[0]).Checked = true;
+        fajlok.Add(kivonat);
         importAblak.Presenter.ImportEsAdatatvetel();
 
         Assert.Equal(new[] { "Alfa Kft", "Gödör Bt" }, presenter.BankiTetelek.OrderByDescending(t => t.Osszeg).Select(t => t.Nev));
@@ -94,10 +101,11 @@ public class BankUiTests : IDisposable
         ceg.BankSorszamFeltoltese0kal = true;
         ceg.BankNumberFormat = SorszamFormatumok.BizvFinv;
         ceg.BankText = "";
-        // The backup goes to the setting's default folder, under HOME.
-        string home = Environment.GetEnvironmentVariable("HOME");
-        Environment.SetEnvironmentVariable("HOME", mappa);
-        Directory.CreateDirectory(Path.Combine(mappa, ".local", "share", "ElviTo", "Konverter2026", "Mentes"));
+        // The backup goes to the backup folder setting (internal Settings class), here the test folder; not saved.
+        string mentes = Directory.CreateDirectory(Path.Combine(mappa, "mentes")).FullName;
+        var beallitasok = (System.Configuration.ApplicationSettingsBase)typeof(Program).Assembly.GetType("Konverter.Properties.Settings").GetProperty("Default").GetValue(null);
+        object mentesHelye = beallitasok["BiztonsagiMentesHelye"];
+        beallitasok["BiztonsagiMentesHelye"] = mentes;
         var szamla = new Szamla { KimenoSzamla = true, Szamlaszam = "SZ-1", Sorszam = "42", Osszeg = 12500, Partnerkod = "1" };
         var tetel = new BankiTetel(12500) { Datum = new DateTime(2026, 3, 5), Nev = "Alfa Kft", Partnerkod = "1", PartnerTipus = PartnerTipus.V, Szoveg = "SZ-1" };
         tetel.ElsoEllenszamlaFokonyviSzamlaszama = "311";
@@ -112,11 +120,11 @@ public class BankUiTests : IDisposable
             }
             finally
             {
-                Environment.SetEnvironmentVariable("HOME", home);
+                beallitasok["BiztonsagiMentesHelye"] = mentesHelye;
             }
         }
 
-        Assert.Contains(dialog.Uzenetek, u => u.StartsWith("A program automatikusan mentést készít"));
+        Assert.Single(Directory.GetFiles(mentes, "B01_*.zip"));
         DataTable nf = Olvas("felnf"), nt = Olvas("felnt"), puki = Olvas("felpuki");
         Assert.Equal("001", nf.Rows.Cast<DataRow>().Single()["bizszam"].ToString().Trim());
         Assert.Equal("V1", nf.Rows[0]["nfvsz"].ToString().Replace(" ", ""));

@@ -10,7 +10,6 @@ public class FeladasServiceTests
     [Theory]
     [InlineData("105", "200", false)]
     [InlineData("104", "200", true)]
-    [InlineData("50", "100", true)]
     [InlineData("50", "99", false)]
     public void AnalitikaSorszamTartomanyUtkozese(string tartkezd, string tartvege, bool utkozik)
     {

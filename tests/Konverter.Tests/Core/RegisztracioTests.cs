@@ -11,9 +11,8 @@ using System.Net.Sockets;
 using System.Threading.Tasks;
 using Konverter.Core.Presenters;
 using Konverter.Core.Services;
-using Konverter.Core.Services.Interfaces;
 using Konverter.Core.Views.Interfaces;
-using Konverter.Data;
+using Konverter.Tests.CoreUi;
 using Xunit;
 
 namespace Konverter.Tests.Core;
@@ -37,25 +36,27 @@ public class RegisztracioTests
     {
         var naplo = new ConcurrentQueue<string>();
         using Process szerver = WebApiSzerverInditasa(naplo, out int port);
+        var beallitasok = (ApplicationSettingsBase)typeof(FeladasService).Assembly.GetType("Konverter.Properties.Settings").GetProperty("Default").GetValue(null);
+        object cim = beallitasok["FSManagerCim"];
         try
         {
-            var beallitasok = (ApplicationSettingsBase)typeof(FeladasService).Assembly.GetType("Konverter.Properties.Settings").GetProperty("Default").GetValue(null);
             beallitasok["FSManagerCim"] = $"http://127.0.0.1:{port}";
             var view = new RegisztracioView();
-            var dialog = new DialogFake();
+            var dialog = new TesztDialogService { Jelszo = "jelszo" };
             var presenter = new RegisztracioPresenter(view, dialog, new FajlService(), new ProgramInfoService(),
                 new OnlineKodigenylesService(new HttpClient(), false), new RendszerInfoService(), new RegisztraciosKodGeneraloService());
 
             await presenter.OnlineKodigenylesAsync();
 
             Assert.Contains("POST /api/v1/onlinekodigenyles -> 403", naplo);
-            Assert.Equal(new[] { "Sikertelen on-line aktiválás!" }, dialog.Hibak);
+            Assert.Equal(new[] { "Sikertelen on-line aktiválás!" }, dialog.Uzenetek);
             Assert.False(view.Frissitve);
             Assert.True(view.Enabled);
             Assert.Equal(ProgramVerzio.FREE, Program.PROGRAM_VERZIO);
         }
         finally
         {
+            beallitasok["FSManagerCim"] = cim;
             szerver.Kill();
         }
     }
@@ -95,26 +96,5 @@ public class RegisztracioTests
         public void MenuEngedelyezese() { }
         public void RegisztraltFelhasznaloAdatainakFrissitese() => Frissitve = true;
         public void Show() { }
-    }
-
-    private class DialogFake : IDialogService
-    {
-        public List<string> Hibak { get; } = new();
-        public void ErrorMsgBoxMegjelenitese(string uzenet) => Hibak.Add(uzenet);
-        public void InformationMsgBoxMegjelenitese(string uzenet) { }
-        public void WarningMsgBoxMegjelenitese(string uzenet) { }
-        public bool QuestionMsgBoxMegjelenitese(string uzenet, bool igenGombKijelolt = true, bool warning = false) => false;
-        public string SaveFileDialogMegjelenitese(string fajlnev, string kiterjesztes, string filter) => null;
-        public string OpenFileDialogMegjelenitese(string filter) => null;
-        public string FolderBrowserDialogMegjelenitese() => null;
-        public (DateTime TolDtpValue, DateTime IgDtpValue) IdoszakValasztoDialogMegjelenitese(string title) => default;
-        public void FizetesiModokOsszerendeleseDialogMegjelenitese(string title, Dictionary<string, FizetesModTipus> fizetesiModok) { }
-        public void DevizanemBeallitasDialogMegjelenitese(string title, Dictionary<string, string> devizanemek) { }
-        public string OnlineAktivaloKodIgenylesDialogMegjelenitese() => "jelszo";
-        public void DefaultCursorBeallitasa() { }
-        public void WaitCursorBeallitasa() { }
-        public void NavOnlineSzamlaRendszerNemElerhetoDialogMegjelenitese() { }
-        public bool PenzugyiTeljesitesMegrendeleseDialogMegjelenitese(string szoveg) => false;
-        public void JetOledbHibaDialogMegjelenitese() { }
     }
 }

@@ -91,5 +91,25 @@ namespace Konverter.Tests.CoreUi
             Assert.True(view.Bezarva && bezarasJelezve);
             Assert.Empty(dialog.Uzenetek);
         }
+
+        [Fact]
+        public void KapcsolodasCsakLetezoAllomanyhozEsAzUtvonalatMenti()
+        {
+            string regi = TesztAdatbazis.Letrehoz(), uj = TesztAdatbazis.Letrehoz();
+            KonverterDbContext.AdatbazisAllomanyHelye = regi;
+            KonverterDbContext.GetDb();
+            var (view, dialog, model) = (new TesztBeallitasokView(), new TesztDialogService(), new BeallitasokModel());
+            var presenter = new BeallitasokPresenter(view, model) { DialogService = dialog, SettingsService = new TesztSettingsService() };
+            view.AdatbazisAllomanyHelyeTxtText = uj + ".nincs";
+
+            presenter.KapcsolodasAdatbazishoz();
+            Assert.Equal(new[] { "Az adatbázis állomány nem érhető el!" }, dialog.Uzenetek);
+
+            view.AdatbazisAllomanyHelyeTxtText = uj;
+            presenter.KapcsolodasAdatbazishoz();
+            Assert.Equal("A kapcsolódás sikeres!", dialog.Uzenetek[1]);
+            Assert.Equal(uj, model.AdatbazisAllomanyHelye());
+            Assert.Contains(uj, KonverterDbContext.GetDb().Database.Connection.ConnectionString);
+        }
     }
 }

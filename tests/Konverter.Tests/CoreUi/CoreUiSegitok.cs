@@ -1,22 +1,20 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using Konverter.Core.Services.Interfaces;
 using Konverter.Data;
 using Konverter.Data.Entities;
+using Konverter.Tests.Data;
 
 namespace Konverter.Tests.CoreUi
 {
     internal static class CoreUiSegitok
     {
         /// <summary>
-        /// Stores a company with every string column filled, so the required ones are set.
+        /// Stores a company with every string column filled (TesztAdatbazis.Kitolt).
         /// </summary>
         public static Ceg CegMentese(string id, bool navKommunikacio, bool automataLetoltesek = false)
         {
-            var ceg = new Ceg();
-            foreach (var p in typeof(Ceg).GetProperties().Where(p => p.PropertyType == typeof(string) && p.CanWrite))
-                p.SetValue(ceg, "1");
+            var ceg = TesztAdatbazis.Kitolt(new Ceg());
             ceg.Id = id;
             ceg.Nev = id + " Kft.";
             ceg.Konyveloprogram = CalsaVelAzonosito.Wujegyke;
@@ -35,6 +33,7 @@ namespace Konverter.Tests.CoreUi
     {
         public bool Valasz = true;
         public string Mappa;
+        public string Jelszo;
         public List<string> Uzenetek = new List<string>();
 
         public void ErrorMsgBoxMegjelenitese(string uzenet) => Uzenetek.Add(uzenet);
@@ -47,7 +46,7 @@ namespace Konverter.Tests.CoreUi
         public (DateTime TolDtpValue, DateTime IgDtpValue) IdoszakValasztoDialogMegjelenitese(string title) => default;
         public void FizetesiModokOsszerendeleseDialogMegjelenitese(string title, Dictionary<string, FizetesModTipus> fizetesiModok) { }
         public void DevizanemBeallitasDialogMegjelenitese(string title, Dictionary<string, string> devizanemek) { }
-        public string OnlineAktivaloKodIgenylesDialogMegjelenitese() => null;
+        public string OnlineAktivaloKodIgenylesDialogMegjelenitese() => Jelszo;
         public void DefaultCursorBeallitasa() { }
         public void WaitCursorBeallitasa() { }
         public void NavOnlineSzamlaRendszerNemElerhetoDialogMegjelenitese() { }

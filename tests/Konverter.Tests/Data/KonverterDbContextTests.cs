@@ -10,31 +10,23 @@ namespace Konverter.Tests.Data
     [Collection("Adatbazis")]
     public class KonverterDbContextTests
     {
-        private static T Kitolt<T>(T elem)
-        {
-            // Every string column gets a value, so required columns are filled.
-            foreach (var p in typeof(T).GetProperties().Where(p => p.PropertyType == typeof(string) && p.CanWrite))
-                p.SetValue(elem, "1");
-            return elem;
-        }
-
         [Fact]
         public void CegTarolasaEsVisszaolvasasaResetUtan()
         {
             TesztAdatbazis.Letrehoz();
-            var ceg = Kitolt(new Ceg());
+            var ceg = TesztAdatbazis.Kitolt(new Ceg());
             ceg.Id = "T01";
             ceg.Nev = "Teszt Kft.";
             ceg.Konyveloprogram = CalsaVelAzonosito.Wujegyke;
             ceg.UtoljaraHasznaltBankImport = BankImportFormatum.RevolutCsv;
             ceg.BankSorszamHossza = 5;
             ceg.PenzugyiTeljesitesekFeladasa = true;
-            ceg.BankiFeltetelek.Add(Kitolt(new BankiFeltetel { Action = MuveletTipus.Kezdete, TransactionType = TranzakcioTipus.Terheles }));
+            ceg.BankiFeltetelek.Add(TesztAdatbazis.Kitolt(new BankiFeltetel { Action = MuveletTipus.Kezdete, TransactionType = TranzakcioTipus.Terheles }));
             ceg.BankiFeltetelek.Last().Value = "NAV";
-            ceg.PenztargepTorzsek.Add(Kitolt(new PenztargepTorzs()));
+            ceg.PenztargepTorzsek.Add(TesztAdatbazis.Kitolt(new PenztargepTorzs()));
             ceg.PenztargepTorzsek.Last().ApSzam = "A12345678";
-            ceg.OpgAdatok.Add(Kitolt(new OpgAdat { Idopont = new DateTime(2026, 1, 2, 18, 30, 0), NapiForgalom = 1234.5m }));
-            ceg.BejovoSzamlak.Add(Kitolt(new BSzOdaAdat { Xml = Encoding.UTF8.GetBytes("<x/>"), KibocsatasDatuma = new DateTime(2026, 1, 5), Allapot = CaldarelAdatAllapot.Konyvelt }));
+            ceg.OpgAdatok.Add(TesztAdatbazis.Kitolt(new OpgAdat { Idopont = new DateTime(2026, 1, 2, 18, 30, 0), NapiForgalom = 1234.5m }));
+            ceg.BejovoSzamlak.Add(TesztAdatbazis.Kitolt(new BSzOdaAdat { Xml = Encoding.UTF8.GetBytes("<x/>"), KibocsatasDatuma = new DateTime(2026, 1, 5), Allapot = CaldarelAdatAllapot.Konyvelt }));
             var db = KonverterDbContext.GetDb();
             db.Cegek.Add(ceg);
             db.AutomaticDownloadLogEntries.Add(new AutomataLetoltesNaplo { Datum = DateTime.Now, Cegnev = "Teszt", Uzenet = "ok" });

@@ -1,6 +1,7 @@
 using System;
 using System.Data.SQLite;
 using System.IO;
+using System.Linq;
 using Konverter.Data;
 using Xunit;
 
@@ -34,6 +35,16 @@ namespace Konverter.Tests.Data
             KonverterDbContext.Bezar();
             KonverterDbContext.AdatbazisAllomanyHelye = utvonal;
             return utvonal;
+        }
+
+        /// <summary>
+        /// Gives every string property a value, so the required columns are filled.
+        /// </summary>
+        public static T Kitolt<T>(T elem)
+        {
+            foreach (var p in typeof(T).GetProperties().Where(p => p.PropertyType == typeof(string) && p.CanWrite))
+                p.SetValue(elem, "1");
+            return elem;
         }
 
         private static string SemaFajl()

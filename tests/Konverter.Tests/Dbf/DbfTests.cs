@@ -47,7 +47,7 @@ namespace Konverter.Tests.Dbf
                 new Felpuki { Szamla = "43", Fizdat = new DateTime(2026, 2, 3), Pubiz = "B2", Fizossz = 7m },
             });
             File.Move(Path.Combine(_mappa, "felpuki.dbf"), Path.Combine(_mappa, "pukisz.dbf"));
-            DbfIras("kisz.dbf", new[] { "SZAMLA C 7", "AZON C 10", "VSZ C 5", "RVSZNEV C 40", "KIBDAT D 8", "ESEDAT D 8", "VEGOSSZ N 14 2" },
+            DbfIras(_mappa, "kisz.dbf", new[] { "SZAMLA C 7", "AZON C 10", "VSZ C 5", "RVSZNEV C 40", "KIBDAT D 8", "ESEDAT D 8", "VEGOSSZ N 14 2" },
                 new[] { "", "     42", "A1", "   12", "Őrség Bt.", "20260105", "20260120", "1500.50" },
                 new[] { "*", "     43", "A2", "   12", "Törölt", "20260105", "20260120", "7" });
 
@@ -58,7 +58,7 @@ namespace Konverter.Tests.Dbf
         [Fact]
         public void Fokszam_ures_konyvel_jelolese_DBNull_lesz_a_tablazatban()
         {
-            DbfIras("fokszam.dbf", new[] { "FOKSZAM C 8", "FOKNEV C 30", "FOKNEV2 C 30", "FOKNEV3 C 30", "KONYVEL C 1", "KAPCSAFA C 1", "AFAFOKSZ C 8", "AFAGYKOD C 2", "AFAKOD C 2", "DEFGYUJT C 8" },
+            DbfIras(_mappa, "fokszam.dbf", new[] { "FOKSZAM C 8", "FOKNEV C 30", "FOKNEV2 C 30", "FOKNEV3 C 30", "KONYVEL C 1", "KAPCSAFA C 1", "AFAFOKSZ C 8", "AFAGYKOD C 2", "AFAKOD C 2", "DEFGYUJT C 8" },
                 new[] { "", "311", "Belföldi vevők", "", "", "1", "N", "", "", "", "" },
                 new[] { "", "38", "Pénzeszközök", "", "", "", "", "", "", "", "" });
             var szolgaltatas = new DbfReaderService(CalsaVelAzonosito.Ujegyke);
@@ -72,9 +72,9 @@ namespace Konverter.Tests.Dbf
         [Fact]
         public void Wujegyke_sorszam_es_naplo_beolvasasa()
         {
-            DbfIras("sorszam.dbf", new[] { "MEZO C 10", "TARTKEZD C 7", "TARTVEGE C 7" },
+            DbfIras(_mappa, "sorszam.dbf", new[] { "MEZO C 10", "TARTKEZD C 7", "TARTVEGE C 7" },
                 new[] { "", "SZAMLA", "   1000", "   1999" }, new[] { "", "KSZAMLA", "   5000", "   5999" });
-            DbfIras("naplo.dbf", new[] { "NAPLO C 1", "NAPLONEV C 30", "NAPLOFOK C 8", "NAPLOTK C 1", "ATLEPSZLA C 8" },
+            DbfIras(_mappa, "naplo.dbf", new[] { "NAPLO C 1", "NAPLONEV C 30", "NAPLOFOK C 8", "NAPLOTK C 1", "ATLEPSZLA C 8" },
                 new[] { "", "B", "Bank", "384", "T", "" }, new[] { "", "V", "Vegyes", "", "", "" });
             var szolgaltatas = new DbfReaderService(CalsaVelAzonosito.Wujegyke);
 
@@ -127,7 +127,7 @@ namespace Konverter.Tests.Dbf
         }
 
         /// <summary>Writes a dBASE III table; mezok are "NAME TYPE LENGTH [DECIMALS]", each row starts with its deletion flag.</summary>
-        private void DbfIras(string nev, string[] mezok, params string[][] sorok)
+        internal static void DbfIras(string mappa, string nev, string[] mezok, params string[][] sorok)
         {
             var m = mezok.Select(x => x.Split(' ')).ToList();
             var b = new List<byte> { 3, 126, 1, 1 };
@@ -149,7 +149,7 @@ namespace Konverter.Tests.Dbf
                     b.AddRange(Cp852.GetBytes(m[i][1] == "N" ? s[i + 1].PadLeft(int.Parse(m[i][2])) : s[i + 1].PadRight(int.Parse(m[i][2]))));
             }
             b.Add(0x1A);
-            File.WriteAllBytes(Path.Combine(_mappa, nev), b.ToArray());
+            File.WriteAllBytes(Path.Combine(mappa, nev), b.ToArray());
         }
 
         /// <summary>A one-sheet workbook (Office Open XML, which ExcelDataReader also opens) with inline strings.</summary>

@@ -1,17 +1,7 @@
-using System;
-using System.Collections.Generic;
-using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Text;
-using CsvHelper;
-using Konverter.Caldarel;
-using Konverter.Caldarel.CsvClassMaps;
 using Konverter.Caldarel.Models;
-using Konverter.Caldarel.Services;
-using Konverter.Caldarel.Services.Interfaces;
 using Konverter.Data;
-using Konverter.Data.Entities;
 using Xunit;
 
 namespace Konverter.Tests.Invoice;

@@ -4,9 +4,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
-using CsvHelper;
 using Konverter.Caldarel;
-using Konverter.Caldarel.CsvClassMaps;
 using Konverter.Caldarel.Models;
 using Konverter.Caldarel.Services;
 using Konverter.Caldarel.Services.Interfaces;
@@ -99,14 +97,6 @@ public class OlvasoTests : InvoiceTestBase
         Assert.Equal(381m, szamlak[0].BruttoHufOsszesen);
         Assert.Equal(-127m, szamlak[1].BruttoOsszesen);
         Assert.Equal("33333333-2-43", szamlak[1].Adoszam);
-
-        // Both economic-event columns are mapped, each to its own member.
-        using var olvaso = new CsvReader(new StreamReader(fajl, Encoding.Default));
-        olvaso.Configuration.RegisterClassMap<SzamlazzHuCsvRekordClassMap>();
-        olvaso.Configuration.Delimiter = ";";
-        olvaso.Configuration.CultureInfo = CultureInfo.InvariantCulture;
-        var rekord = olvaso.GetRecords<SzamlazzHuCsvRekord>().First();
-        Assert.Equal(("GE", "AGE"), (rekord.TetelGazdasagiEsemeny, rekord.TetelAfaGazdasagiEsemeny));
     }
 
     // ---- NAV Online Számla v3 XML ----
@@ -131,6 +121,4 @@ public class OlvasoTests : InvoiceTestBase
         Assert.Equal("N-0", szamlak[1].ElozmenySzamlaSorszama);
         Assert.Equal(-270m, szamlak[1].Osszesito["27"].AfaHuf);
     }
-
-    // ---- posting ----
 }

@@ -1,16 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Data.Entity;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Http;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
-using System.Threading;
-using System.Windows.Forms;
 using Konverter.Caldarel;
 using Konverter.Caldarel.Models;
 using Konverter.Caldarel.Presenter;
@@ -28,8 +22,8 @@ using Xunit;
 namespace Konverter.Tests.InvoiceUi;
 
 /// <summary>
-/// The invoice screens' presenters with window-less views: file source to posted dBASE files, the
-/// NAV download, and the management of the stored NAV rows.
+/// The invoice screens' presenters with window-less views: file source to posted dBASE files and the
+/// management of the stored NAV rows (the download runs in Nav).
 /// </summary>
 [Collection("Adatbazis")]
 public class SzamlaKepernyokTests : FeladasTestBase
@@ -38,15 +32,6 @@ public class SzamlaKepernyokTests : FeladasTestBase
     {
         TesztAdatbazis.Letrehoz();
         Program.FoForm ??= new KonverterForm { IsMdiContainer = true };
-    }
-
-    private static void Var(Func<bool> feltetel)
-    {
-        for (var ora = Stopwatch.StartNew(); !feltetel(); Thread.Sleep(10))
-        {
-            Application.DoEvents();
-            Assert.True(ora.Elapsed < TimeSpan.FromSeconds(30), "időtúllépés");
-        }
     }
 
     /// <summary>A dBASE III table of the bookkeeping program with character fields ("NAME:LENGTH").</summary>
@@ -130,52 +115,6 @@ public class SzamlaKepernyokTests : FeladasTestBase
         var nt = Dbf(ceg, "felnt.dbf").Select(t => (t["TK"], t["FOKSZAM"], t["OSSZ"]));
         Assert.Equal(new[] { ("T", "311", "1270.00"), ("K", "911", "1000.00"), ("K", "467", "270.00") }, nt);
         Assert.True(Directory.GetFileSystemEntries(dialog.Mappa).Length > 0, string.Join("\n", dialog.Uzenetek));
-    }
-
-    [Fact]
-    public void SzamlakLetoltese_NavHelyettesitoSzerverrol()
-    {
-        string szamlak = Path.Combine(mappa, "nav");
-        Directory.CreateDirectory(szamlak);
-        File.WriteAllText(Path.Combine(szamlak, "K-1.xml"), $"<InvoiceData xmlns=\"{DataNs}\" xmlns:base=\"{BaseNs}\">" +
-            NavSzamla("K-1", "2024-03-02", "HUF", 1, 1000).Replace("11111111", "12345678") + "</InvoiceData>");
-        var ceg = MentettCeg();
-        var felhasznalo = new TechnikaiFelhasznalo { Nev = "tesztuser", Jelszo = "Jelszo1", Alairokulcs = "ab-12-cd" };
-        var figyelo = new TcpListener(IPAddress.Loopback, 0);
-        figyelo.Start();
-        int port = ((IPEndPoint)figyelo.LocalEndpoint).Port;
-        figyelo.Stop();
-        string gyoker = AppDomain.CurrentDomain.BaseDirectory;
-        while (!Directory.Exists(Path.Combine(gyoker, "stubs", "servers", "nav"))) gyoker = Path.GetDirectoryName(gyoker);
-        using var szerver = Process.Start(new ProcessStartInfo("python3", $"\"{Path.Combine(gyoker, "stubs", "servers", "nav", "nav_server.py")}\" --dir \"{szamlak}\" --port {port} " +
-            $"--login {felhasznalo.Nev} --password {felhasznalo.Jelszo} --signkey {felhasznalo.Alairokulcs}") { UseShellExecute = false });
-        try
-        {
-            using var http = new HttpClient { BaseAddress = new Uri($"http://127.0.0.1:{port}/") };
-            Var(() => { try { using (new TcpClient("127.0.0.1", port)) return true; } catch (SocketException) { return false; } });
-            var model = new KimenoSzamlakLetolteseModel(new CaldarelHttpClient(http, new KeresFactory(ceg.TaxpayerId, felhasznalo, true)), ceg, new KonyvelesbolAtvettAdatok());
-            var view = new TesztLetoltesView();
-            var presenter = new SzamlakLetoltesePresenter(view, model) { DialogService = new TesztDialogService() };
-            presenter.BetoltView(view, EventArgs.Empty);
-            view.Tol = new DateTime(2024, 3, 1);
-            view.Ig = new DateTime(2024, 3, 31);
-
-            presenter.LekerSzamlaKivonatokAsync(view, EventArgs.Empty);
-            Var(() => view.Kesz);
-            Assert.Equal("K-1", Assert.Single(model.SzamlaKivonatok).SzamlaSorszam);
-            view.Kesz = false;
-            presenter.LetoltSzamlakAsync(view, EventArgs.Empty);
-            Var(() => view.Kesz);
-
-            Assert.Empty(view.Uzenetek);
-            Assert.Equal(SzamlaKivonat.SzamlaKivonatAllapot.Letolve, model.SzamlaKivonatok[0].Allapot);
-            var adat = Assert.Single(KonverterDbContext.GetDb().CaldarelAdatok.ToList());
-            Assert.Equal(("K-1", 1270m, CaldarelAdatAllapot.Letoltott), (adat.SzamlaSorszam, adat.BruttoVegosszeg, adat.Allapot));
-        }
-        finally
-        {
-            szerver.Kill();
-        }
     }
 
     [Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -71,7 +72,11 @@ namespace Konverter.Tests.Opf
             var db = KonverterDbContext.GetDb();
             var ceg = db.Cegek.Add(Ceg());
             db.SaveChanges();
-            var szerver = OpfTesztSegedek.OpfSzerverInditasa(mappa, ceg.Alairokulcs);
+            var szerver = OpfTesztSegedek.OpfSzerverInditasa(mappa, ceg.Alairokulcs, out string cim);
+            // The service address is a setting (internal Settings class): pointed at this server, not saved.
+            var beallitasok = (ApplicationSettingsBase)typeof(OpfService).Assembly.GetType("Konverter.Properties.Settings").GetProperty("Default").GetValue(null);
+            object regiCim = beallitasok["OpfSzolgaltatasCime"];
+            beallitasok["OpfSzolgaltatasCime"] = cim;
             try
             {
                 var model = new PenztargepAdatokLekereseModel(ceg, false, db);
@@ -87,7 +92,7 @@ namespace Konverter.Tests.Opf
                 Assert.Empty(model.BizonylatokOsszegyujtese());
                 model.BizonylatokMentese();
             }
-            finally { szerver.Kill(); }
+            finally { szerver.Kill(); beallitasok["OpfSzolgaltatasCime"] = regiCim; }
 
             KonverterDbContext.Reset();
             var zarasok = KonverterDbContext.GetDb().OpgAdatok.OrderBy(o => o.ZarasSorszam).ToList();

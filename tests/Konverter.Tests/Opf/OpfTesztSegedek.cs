@@ -5,6 +5,7 @@ using System.Globalization;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
+using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
@@ -130,20 +131,25 @@ namespace Konverter.Tests.Opf
         public static decimal Osszeg(this Dictionary<string, string> sor) => decimal.Parse(sor["OSSZ"], CultureInfo.InvariantCulture);
 
         /// <summary>
-        /// Builds and starts the OPF stand-in (stubs/servers/opf) on its default port over the
-        /// given folder, checking request signatures with the given key.
+        /// Builds and starts the OPF stand-in (stubs/servers/opf) on a free port over the given
+        /// folder, checking request signatures with the given key; cim is its service address.
         /// </summary>
-        public static Process OpfSzerverInditasa(string mappa, string alairokulcs)
+        public static Process OpfSzerverInditasa(string mappa, string alairokulcs, out string cim)
         {
+            var szabad = new TcpListener(IPAddress.Loopback, 0);
+            szabad.Start();
+            int port = ((IPEndPoint)szabad.LocalEndpoint).Port;
+            szabad.Stop();
+            cim = $"http://127.0.0.1:{port}/queryCashRegisterFile/v1/";
             var gyoker = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
             while (!Directory.Exists(Path.Combine(gyoker.FullName, "stubs", "servers", "opf"))) gyoker = gyoker.Parent;
             string kimenet = TempMappa();
             var build = Process.Start(new ProcessStartInfo("dotnet", $"build \"{Path.Combine(gyoker.FullName, "stubs", "servers", "opf", "OpfServer.csproj")}\" -o \"{kimenet}\" -nologo -v:q") { UseShellExecute = false });
             build.WaitForExit();
-            var szerver = Process.Start(new ProcessStartInfo("mono", $"\"{Path.Combine(kimenet, "OpfServer.exe")}\" \"{mappa}\" 8093 {alairokulcs}") { UseShellExecute = false });
+            var szerver = Process.Start(new ProcessStartInfo("mono", $"\"{Path.Combine(kimenet, "OpfServer.exe")}\" \"{mappa}\" {port} {alairokulcs}") { UseShellExecute = false });
             for (int i = 0; i < 100; i++)
             {
-                try { using (new TcpClient("127.0.0.1", 8093)) return szerver; }
+                try { using (new TcpClient("127.0.0.1", port)) return szerver; }
                 catch (SocketException) { Thread.Sleep(100); }
             }
             szerver.Kill();

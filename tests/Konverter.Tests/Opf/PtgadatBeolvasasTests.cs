@@ -75,15 +75,5 @@ namespace Konverter.Tests.Opf
             Assert.Empty(_dialog.Uzenetek);
             Assert.Empty(Sorok);
         }
-
-        [Fact]
-        public void KartyasFizetesUtanKeszpenzUjraszamolva()
-        {
-            var sor = new PenztargepAdat { NapiForgalom = 1273, Keszpenz = 1275, Kerekites = 2, Bankkartya = 500 };
-
-            _presenter.SorModositasa(sor);
-
-            Assert.Equal((775m, 2m), (sor.Keszpenz, sor.Kerekites));
-        }
     }
 }

@@ -1,6 +1,6 @@
-// Hand-written subset of the AEE journal ("AEE napló") schema, version 2: only the records and
-// fields the program reads. The root namespace tells V2 files from V1 files.
-using System;
+// Hand-written subset of the AEE journal ("AEE napló") schema, version 2: the root, its record
+// choice and the record types the program reads (fields in AeeNaploRekordok.cs). The root
+// namespace tells V2 files from V1 files.
 using System.Xml.Serialization;
 
 namespace Konverter.Opf.Model.V2_AEEnaplo
@@ -21,53 +21,12 @@ namespace Konverter.Opf.Model.V2_AEEnaplo
         public ItemsChoiceType[] ItemsElementName { get; set; }
     }
 
-    /// <summary>Receipt (NYN): number, time, total and the foreign currency paid, in forints.</summary>
     [XmlType(Namespace = ROWS.Nevter)]
-    public class P10
-    {
-        public string NSZ { get; set; }
-        public DateTime DTS { get; set; }
-        public decimal SUM { get; set; }
-        public decimal VFT { get; set; }
-    }
+    public class P10 : NyugtaRekord { }
 
-    /// <summary>Daily closing report (NFN): register, closing number, time, turnover and VAT groups.</summary>
     [XmlType(Namespace = ROWS.Nevter)]
-    public class P11
-    {
-        public string AP { get; set; }
-        public string ZSZ { get; set; }
-        public DateTime DTS { get; set; }
-        public decimal NFO { get; set; }
-        [XmlElement("GYU")]
-        public P11GYU[] GYU { get; set; }
-    }
+    public class P11 : NapiZarasRekord { }
 
-    /// <summary>One VAT group (VC = A 5%, B 18%, C 27%, D AJT, E TAM) of a closing report: turnover,
-    /// returns, deposits and voids.</summary>
     [XmlType(Namespace = ROWS.Nevter)]
-    public class P11GYU
-    {
-        public string VC { get; set; }
-        public decimal FO { get; set; }
-        public decimal VI { get; set; }
-        public decimal GO { get; set; }
-        public decimal SZ { get; set; }
-    }
-
-    /// <summary>Cash report (PJN): totals per means of payment.</summary>
-    [XmlType(Namespace = ROWS.Nevter)]
-    public class P12
-    {
-        public DateTime DTS { get; set; }
-        public decimal KP { get; set; }
-        public decimal BK { get; set; }
-        public decimal AU { get; set; }
-        public decimal SZK { get; set; }
-        public decimal HK { get; set; }
-        public decimal SC { get; set; }
-        public decimal GJ { get; set; }
-        public decimal KU { get; set; }
-        public decimal EG { get; set; }
-    }
+    public class P12 : PenztarjelentesRekord { }
 }
