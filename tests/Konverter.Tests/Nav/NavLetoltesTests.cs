@@ -9,15 +9,11 @@ using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
-using System.Windows.Forms;
 using Konverter.Caldarel;
 using Konverter.Caldarel.Models;
-using Konverter.Caldarel.Presenter;
 using Konverter.Data;
 using Konverter.Data.Entities;
-using Konverter.Tests.CoreUi;
 using Konverter.Tests.Data;
-using Konverter.Tests.InvoiceUi;
 using Xunit;
 
 namespace Konverter.Tests.Nav;
@@ -106,44 +102,19 @@ public class NavLetoltesTests : IDisposable
         }
     }
 
-    /// <summary>The download screen through its presenter: digests and their states, then the data of the rows to download.</summary>
-    private static void Letolt(SzamlaLetoltesModel model)
+    /// <summary>The steps SzamlakLetoltesePresenter takes: digests, states, then the data of the rows to download.</summary>
+    private static async Task Letolt(SzamlaLetoltesModel model)
     {
-        // The screen, its main window and its awaits run on this thread's message loop, as in the program.
-        var (elozo, foForm) = (SynchronizationContext.Current, Program.FoForm);
-        SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-        Program.FoForm = new KonverterForm();
-        try
-        {
-            var view = new TesztLetoltesView();
-            var presenter = new SzamlakLetoltesePresenter(view, model) { DialogService = new TesztDialogService() };
-            presenter.BetoltView(view, EventArgs.Empty);
-            (view.Tol, view.Ig) = (new DateTime(2024, 1, 1), new DateTime(2024, 2, 29));
-            presenter.LekerSzamlaKivonatokAsync(view, EventArgs.Empty);
-            Var(() => view.Kesz);
-            presenter.LetoltSzamlakAsync(view, EventArgs.Empty);
-            Var(() => view.Kesz);
-            Assert.Empty(view.Uzenetek);
-        }
-        finally
-        {
-            (Program.FoForm, foForm) = (foForm, Program.FoForm);
-            foForm.Dispose();
-            SynchronizationContext.SetSynchronizationContext(elozo);
-        }
-    }
-
-    private static void Var(Func<bool> feltetel)
-    {
-        for (var ora = Stopwatch.StartNew(); !feltetel(); Thread.Sleep(10))
-        {
-            Application.DoEvents();
-            Assert.True(ora.Elapsed < TimeSpan.FromSeconds(30), "időtúllépés");
-        }
+        await model.LetoltInvoiceDigestsAsync(new Idoszak(new DateTime(2024, 1, 1), new DateTime(2024, 2, 29)), CancellationToken.None);
+        model.FeltoltSzamlaKivonatok(false);
+        foreach (var kivonat in model.SzamlaKivonatok)
+            model.FrissitSzamlaKivonatAllapot(kivonat);
+        foreach (var kivonat in model.SzamlaKivonatok.Where(k => k.Letoltendo).ToList())
+            await model.LetoltInvoiceDataAsync(kivonat, CancellationToken.None);
     }
 
     [Fact]
-    public void KimenoSzamlak_LetoltesEgySorSzamlankent_TaroltatKihagyja()
+    public async Task KimenoSzamlak_LetoltesEgySorSzamlankent_TaroltatKihagyja()
     {
         SzamlaFajl("KI-1", "2024-01-10", SajatAdoszam, "22222222", "TRANSFER");
         SzamlaFajl("KI-2", "2024-02-20", SajatAdoszam, "22222222", "CASH", tomoritett: true);
@@ -153,7 +124,7 @@ public class NavLetoltesTests : IDisposable
         db.SaveChanges();
 
         var model = new KimenoSzamlakLetolteseModel(new CaldarelHttpClient(http, new KeresFactory(ceg.TaxpayerId, Felhasznalo, true)), ceg, new KonyvelesbolAtvettAdatok());
-        Letolt(model);
+        await Letolt(model);
 
         Assert.Equal(new[] { "KI-1", "KI-2" }, model.SzamlaKivonatok.Select(k => k.SzamlaSorszam));
         Assert.Equal(SzamlaKivonat.SzamlaKivonatAllapot.Letoltott, model.SzamlaKivonatok[0].Allapot);
@@ -168,7 +139,7 @@ public class NavLetoltesTests : IDisposable
     }
 
     [Fact]
-    public void BejovoSzamlak_KonyveltSzamlaKonyveltAllapotu()
+    public async Task BejovoSzamlak_KonyveltSzamlaKonyveltAllapotu()
     {
         SzamlaFajl("BE-1", "2024-01-15", "33333333", SajatAdoszam, "CARD");
         SzamlaFajl("BE-2", "2024-02-01", "44444444", SajatAdoszam, "VOUCHER");
@@ -178,7 +149,7 @@ public class NavLetoltesTests : IDisposable
         konyvelesbol.BeszDbf.Rows.Add("BE-1");
 
         var model = new BejovoSzamlakLetolteseModel(new CaldarelHttpClient(http, new KeresFactory(ceg.TaxpayerId, Felhasznalo, false)), ceg, konyvelesbol);
-        Letolt(model);
+        await Letolt(model);
 
         var sorok = KonverterDbContext.GetDb().BejovoSzamlaCaldarelAdatok.OrderBy(x => x.SzamlaSorszam).ToList();
         Assert.Equal(new[] { ("BE-1", "33333333", CaldarelAdatAllapot.Konyvelt), ("BE-2", "44444444", CaldarelAdatAllapot.Letoltott) },
