@@ -27,13 +27,15 @@ namespace Konverter.Tests.CoreUi
     }
 
     /// <summary>
-    /// Answers every question with Valasz and records the messages shown.
+    /// Answers every question with Valasz, every file or period choice with Fajl / Idoszak, and records the messages shown.
     /// </summary>
     internal class TesztDialogService : IDialogService
     {
         public bool Valasz = true;
         public string Mappa;
         public string Jelszo;
+        public string Fajl;
+        public (DateTime, DateTime) Idoszak;
         public List<string> Uzenetek = new List<string>();
 
         public void ErrorMsgBoxMegjelenitese(string uzenet) => Uzenetek.Add(uzenet);
@@ -41,9 +43,9 @@ namespace Konverter.Tests.CoreUi
         public void WarningMsgBoxMegjelenitese(string uzenet) => Uzenetek.Add(uzenet);
         public bool QuestionMsgBoxMegjelenitese(string uzenet, bool igenGombKijelolt = true, bool warning = false) { Uzenetek.Add(uzenet); return Valasz; }
         public string SaveFileDialogMegjelenitese(string fajlnev, string kiterjesztes, string filter) => null;
-        public string OpenFileDialogMegjelenitese(string filter) => null;
+        public string OpenFileDialogMegjelenitese(string filter) => Fajl;
         public string FolderBrowserDialogMegjelenitese() => Mappa;
-        public (DateTime TolDtpValue, DateTime IgDtpValue) IdoszakValasztoDialogMegjelenitese(string title) => default;
+        public (DateTime TolDtpValue, DateTime IgDtpValue) IdoszakValasztoDialogMegjelenitese(string title) => Idoszak;
         public void FizetesiModokOsszerendeleseDialogMegjelenitese(string title, Dictionary<string, FizetesModTipus> fizetesiModok) { }
         public void DevizanemBeallitasDialogMegjelenitese(string title, Dictionary<string, string> devizanemek) { }
         public string OnlineAktivaloKodIgenylesDialogMegjelenitese() => Jelszo;

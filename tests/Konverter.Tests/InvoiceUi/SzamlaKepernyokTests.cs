@@ -1,22 +1,25 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Data.Entity;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
+using System.Threading;
 using Konverter.Caldarel;
 using Konverter.Caldarel.Models;
 using Konverter.Caldarel.Presenter;
 using Konverter.Caldarel.Services;
 using Konverter.Caldarel.Views;
 using Konverter.Core.Services;
-using Konverter.Core.Services.Interfaces;
 using Konverter.Data;
 using Konverter.Data.Entities;
 using Konverter.Tests.CoreUi;
 using Konverter.Tests.Data;
 using Konverter.Tests.Invoice;
+using Konverter.Tests.Nav;
 using Xunit;
 
 namespace Konverter.Tests.InvoiceUi;
@@ -35,7 +38,7 @@ public class SzamlaKepernyokTests : FeladasTestBase
     }
 
     /// <summary>A dBASE III table of the bookkeeping program with character fields ("NAME:LENGTH").</summary>
-    private static void DbfIras(Ceg ceg, string nev, string[] mezok, params string[][] sorok)
+    internal static void DbfIras(Ceg ceg, string nev, string[] mezok, params string[][] sorok)
     {
         var m = mezok.Select(x => (Nev: x.Split(':')[0], Hossz: int.Parse(x.Split(':')[1]))).ToList();
         var b = new List<byte> { 3, 126, 1, 1 };
@@ -73,7 +76,7 @@ public class SzamlaKepernyokTests : FeladasTestBase
         DbfIras(ceg, "kulkisz.dbf", new[] { "SZAMLA:7", "AZON:20" });
         string Elem(string s) => $"<i:invoice xmlns=\"{DataNs}\" xmlns:base=\"{BaseNs}\">{s}</i:invoice>";
         string fajl = Fajl("nav.xml", "<i:Invoices xmlns:i=\"http://schemas.nav.gov.hu/dto/invoices\">" + Elem(NavSzamla("K-1", "2024-03-02", "HUF", 1, 1000)) + "</i:Invoices>");
-        var dialog = new FajlDialogService { Fajl = fajl, Tol = new DateTime(2024, 3, 1), Ig = new DateTime(2024, 3, 31), Mappa = Path.Combine(mappa, "mentes") };
+        var dialog = new TesztDialogService { Fajl = fajl, Idoszak = (new DateTime(2024, 3, 1), new DateTime(2024, 3, 31)), Mappa = Path.Combine(mappa, "mentes") };
         Directory.CreateDirectory(dialog.Mappa);
         // The backup goes to the backup folder setting (internal Settings class), here the test folder; not saved.
         var beallitasok = (System.Configuration.ApplicationSettingsBase)typeof(Program).Assembly.GetType("Konverter.Properties.Settings").GetProperty("Default").GetValue(null);
@@ -118,6 +121,64 @@ public class SzamlaKepernyokTests : FeladasTestBase
     }
 
     [Fact]
+    public void SzamlakLetoltese_NavHelyettesitoSzerverrol()
+    {
+        string szamlak = Path.Combine(mappa, "nav");
+        Directory.CreateDirectory(szamlak);
+        File.WriteAllText(Path.Combine(szamlak, "K-1.xml"), $"<InvoiceData xmlns=\"{DataNs}\" xmlns:base=\"{BaseNs}\">" +
+            NavSzamla("K-1", "2024-03-02", "HUF", 1, 1000).Replace("11111111", "12345678") + "</InvoiceData>");
+        var ceg = MentettCeg();
+        using var szerver = new NavHelyettesitoSzerver(szamlak);
+        var model = new KimenoSzamlakLetolteseModel(new CaldarelHttpClient(szerver.Http, new KeresFactory(ceg.TaxpayerId, NavHelyettesitoSzerver.Felhasznalo, true)), ceg, new KonyvelesbolAtvettAdatok());
+        var view = new TesztLetoltesView();
+        var presenter = new SzamlakLetoltesePresenter(view, model) { DialogService = new TesztDialogService() };
+        presenter.BetoltView(view, EventArgs.Empty);
+        (view.Tol, view.Ig) = (new DateTime(2024, 3, 1), new DateTime(2024, 3, 31));
+
+        UiSzalon(() => view.Kesz, () => presenter.LekerSzamlaKivonatokAsync(view, EventArgs.Empty), () => presenter.LetoltSzamlakAsync(view, EventArgs.Empty));
+
+        Assert.Empty(view.Uzenetek);
+        Assert.Equal(SzamlaKivonat.SzamlaKivonatAllapot.Letolve, Assert.Single(model.SzamlaKivonatok).Allapot);
+        var adat = Assert.Single(KonverterDbContext.GetDb().CaldarelAdatok.ToList());
+        Assert.Equal(("K-1", 1270m, CaldarelAdatAllapot.Letoltott), (adat.SzamlaSorszam, adat.BruttoVegosszeg, adat.Allapot));
+    }
+
+    /// <summary>
+    /// Runs async void presenter handlers one after the other as the program does: their continuations on this
+    /// thread, with its own main window, until kesz. Not WindowsFormsSynchronizationContext: under Mono every
+    /// instance posts to the thread that created the first one, which is another, idle test thread (a hang).
+    /// </summary>
+    internal static void UiSzalon(Func<bool> kesz, params Action[] lepesek)
+    {
+        var (elozo, foForm, szal) = (SynchronizationContext.Current, Program.FoForm, new TesztSzal());
+        // Creating a control installs Mono's WindowsFormsSynchronizationContext, so the window comes first.
+        Program.FoForm = new KonverterForm();
+        SynchronizationContext.SetSynchronizationContext(szal);
+        try
+        {
+            foreach (var lepes in lepesek)
+            {
+                lepes();
+                for (var ora = Stopwatch.StartNew(); !kesz(); szal.Futtat())
+                    Assert.True(ora.Elapsed < TimeSpan.FromSeconds(30), "időtúllépés");
+            }
+        }
+        finally
+        {
+            Program.FoForm.Dispose();
+            Program.FoForm = foForm;
+            SynchronizationContext.SetSynchronizationContext(elozo);
+        }
+    }
+
+    private sealed class TesztSzal : SynchronizationContext
+    {
+        private readonly BlockingCollection<Action> sor = new BlockingCollection<Action>();
+        public override void Post(SendOrPostCallback d, object state) => sor.Add(() => d(state));
+        public void Futtat() { if (sor.TryTake(out var lepes, 100)) lepes(); }
+    }
+
+    [Fact]
     public void SzamlakKezelese_AllapotModositasEsTorles()
     {
         var ceg = MentettCeg();
@@ -152,14 +213,5 @@ public class SzamlaKepernyokTests : FeladasTestBase
         fejlec.Model = null;
 
         Assert.True(szamla.Onellenorzes);
-    }
-
-    /// <summary>Hands the invoice file and period to the file-reading presenter.</summary>
-    private class FajlDialogService : TesztDialogService, IDialogService
-    {
-        public string Fajl;
-        public DateTime Tol, Ig;
-        public new string OpenFileDialogMegjelenitese(string filter) => Fajl;
-        public new (DateTime TolDtpValue, DateTime IgDtpValue) IdoszakValasztoDialogMegjelenitese(string title) => (Tol, Ig);
     }
 }

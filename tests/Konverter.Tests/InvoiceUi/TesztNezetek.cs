@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Windows.Forms;
 using Konverter.Caldarel;
 using Konverter.Caldarel.Models;
 using Konverter.Caldarel.Presenter;
@@ -79,6 +80,23 @@ public class TesztFeladasView : TesztNezet, IFeladasView
     public void BeallitDevizasPartnerNaploEnabled(bool allapot) => DevizasPartnerNaploEnabled = allapot;
     public void UzenetMegjelenitese(string szoveg, bool figyelmeztetes = false) => Uzenetek.Add(szoveg);
     public void Show() { } public void Close() { }
+}
+
+public class TesztLetoltesView : TesztNezet, ISzamlakLetolteseView
+{
+    private readonly DataGridView grid = new DataGridView { BindingContext = new BindingContext(), AllowUserToAddRows = false };
+    public bool Kesz;
+    public event EventHandler BezarView, LetoltSzamlaKivonatok, LetoltSzamlak, Leallit, BetoltView;
+    public DateTime Tol { get; set; }
+    public DateTime Ig { get; set; }
+    public bool MindenSzamlaKivonatBetoltese => false;
+    public object DataGridViewDataSource { get => grid.DataSource; set => grid.DataSource = value; }
+    public DataGridViewRowCollection GridSorok => grid.Rows;
+    public int LetoltendoOszlopIndex => grid.Columns[nameof(SzamlaKivonat.Letoltendo)].Index;
+    public void BeallitDtpTolEnabled(bool engedelyezve) { } public void BeallitDtpIgEnabled(bool engedelyezve) { } public void BeallitBtnSzamlakKivonatosLekereseEnabled(bool engedelyezve) { }
+    public void BeallitBtnSzamlakLetolteseEnabled(bool engedelyezve) { }
+    public void BeallitBtnTovabbEnabled(bool engedelyezve) => Kesz = engedelyezve;
+    public void BeallitGridRendezhetoseg(bool rendezheto) { }
 }
 
 public class TesztAdatokKezeleseView : TesztNezet, ICaldarelAdatokKezeleseView

@@ -1,11 +1,8 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
-using System.Net;
 using System.Net.Http;
-using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
@@ -25,10 +22,10 @@ namespace Konverter.Tests.Nav;
 public class NavLetoltesTests : IDisposable
 {
     private const string SajatAdoszam = "11111111";
-    private static readonly TechnikaiFelhasznalo Felhasznalo = new TechnikaiFelhasznalo { Nev = "tesztuser", Jelszo = "Jelszo1", Alairokulcs = "ab-12-cd" };
+    private static readonly TechnikaiFelhasznalo Felhasznalo = NavHelyettesitoSzerver.Felhasznalo;
 
     private readonly string mappa = Path.Combine(Path.GetTempPath(), "navtest_" + Guid.NewGuid().ToString("N"));
-    private readonly Process szerver;
+    private readonly NavHelyettesitoSzerver szerver;
     private readonly HttpClient http;
     private readonly Ceg ceg;
 
@@ -40,39 +37,12 @@ public class NavLetoltesTests : IDisposable
         KonverterDbContext.GetDb().SaveChanges();
         KonverterDbContext.Reset();
         ceg = KonverterDbContext.GetDb().Cegek.Find("T01");
-        string gyoker = Path.GetDirectoryName(typeof(NavLetoltesTests).Assembly.Location);
-        while (!Directory.Exists(Path.Combine(gyoker, "stubs", "servers", "nav")))
-            gyoker = Path.GetDirectoryName(gyoker);
-
-        var figyelo = new TcpListener(IPAddress.Loopback, 0);
-        figyelo.Start();
-        int port = ((IPEndPoint)figyelo.LocalEndpoint).Port;
-        figyelo.Stop();
-        szerver = Process.Start(new ProcessStartInfo("python3",
-            $"\"{Path.Combine(gyoker, "stubs", "servers", "nav", "nav_server.py")}\" --dir \"{mappa}\" --port {port} --page-size 1 " +
-            $"--login {Felhasznalo.Nev} --password {Felhasznalo.Jelszo} --signkey {Felhasznalo.Alairokulcs}") { UseShellExecute = false });
-        for (int i = 0; !Fut(port); i++)
-        {
-            if (i == 100 || szerver.HasExited)
-            {
-                if (!szerver.HasExited) szerver.Kill();
-                throw new TimeoutException("A NAV helyettesítő szerver nem indult el.");
-            }
-            Thread.Sleep(100);
-        }
-        http = new HttpClient { BaseAddress = new Uri($"http://127.0.0.1:{port}/") };
-    }
-
-    private static bool Fut(int port)
-    {
-        try { using (new TcpClient("127.0.0.1", port)) return true; }
-        catch (SocketException) { return false; }
+        szerver = new NavHelyettesitoSzerver(mappa, lapMeret: 1);
+        http = szerver.Http;
     }
 
     public void Dispose()
     {
-        http.Dispose();
-        if (!szerver.HasExited) szerver.Kill();
         szerver.Dispose();
         KonverterDbContext.Bezar();
         Directory.Delete(mappa, true);

@@ -1,12 +1,19 @@
 using System;
 using System.Configuration;
+using System.Data;
+using System.Data.Entity;
 using System.IO;
 using System.Linq;
 using System.Text;
+using Konverter.Core;
+using Konverter.Core.Services;
 using Konverter.Data;
 using Konverter.Data.Entities;
 using Konverter.Opf.Model;
+using Konverter.Opf.Presenter;
+using Konverter.Tests.CoreUi;
 using Konverter.Tests.Data;
+using Konverter.Tests.InvoiceUi;
 using Xunit;
 
 namespace Konverter.Tests.Opf
@@ -51,6 +58,36 @@ namespace Konverter.Tests.Opf
             Assert.Equal(787m, nt.Single(s => s["FOKSZAM"] == torzs.Arbevetel27Fokszam).Osszeg());
             Assert.Equal(-1m, nt.Single(s => s["FOKSZAM"] == torzs.KerekitesVesztesegFokszam).Osszeg());
             Assert.Equal(1, model.FeladottKonyvelesiTelekSzama);
+        }
+
+        [Fact]
+        public void KepernyoBetoltiATaroltZarasokatEsFeladja()
+        {
+            TesztAdatbazis.Letrehoz();
+            var ceg = Ceg();
+            ceg.OpgAdatok.Add(new OpgAdat { ApSzam = "A12345678", ZarasSorszam = "0001", Idopont = new DateTime(2026, 1, 5, 20, 0, 0), NapiForgalom = 1270, Arbevetel27 = 1270 });
+            ceg.OpgAdatok.Add(new OpgAdat { ApSzam = "A12345678", ZarasSorszam = "0002", Idopont = new DateTime(2026, 2, 1), NapiForgalom = 10, Arbevetel27 = 10 });
+            KonverterDbContext.GetDb().Cegek.Add(ceg);
+            KonverterDbContext.GetDb().SaveChanges();
+            // The books folder in the test folder is no drive (3 characters): kept out of the saved company.
+            ceg.Meghajto = OpfTesztSegedek.TempMappa();
+            KonverterDbContext.GetDb().Entry(ceg).State = EntityState.Unchanged;
+            Directory.CreateDirectory(ceg.KonyvelesiAllomanyEleresiUtvonala);
+            SzamlaKepernyokTests.DbfIras(ceg, "naplo.dbf", ["NAPLO:1", "NAPLONEV:30", "NAPLOFOK:8", "NAPLOTK:1", "ATLEPSZLA:8"], ["P"]);
+            var view = new TesztOpfView { Tol = new DateTime(2026, 1, 1), Ig = new DateTime(2026, 1, 31) };
+            new PenztargepAdatokOpfRendszerbolPresenter(view, new PenztargepAdatokOpfRendszerbolModel(ceg), new TesztDialogService(), new FajlService(),
+                new BackupService(new FileOperationWrapper(), ceg, int.Parse(Program.KivalasztottKonyvelesiEv), Program.verzioszam),
+                new ProgramInfoService(), new RendszerInfoService(), new DbfReaderService(ceg.Konyveloprogram));
+
+            SzamlaKepernyokTests.UiSzalon(() => view.Enabled, view.Betolt, view.Felad);
+
+            Assert.Empty(view.Uzenetek);
+            string kapcsolat = "Provider=VFPOLEDB;Data Source=" + ceg.KonyvelesiAllomanyEleresiUtvonala;
+            Assert.Equal(["0001"], Segedprogramok.BeolvasDbf(kapcsolat, "SELECT * FROM felnf").Rows.Cast<DataRow>().Select(s => ((string)s["bizszam"]).Trim()));
+            var t = Segedprogramok.BeolvasDbf(kapcsolat, "SELECT * FROM felnt").Rows.Cast<DataRow>().Single(s => ((string)s["tk"]) == "T");
+            Assert.Equal((ceg.PenztargepTorzsek.Single().PenztarFokszam, 1270m), (((string)t["fokszam"]).Trim(), (decimal)t["ossz"]));
+            KonverterDbContext.Reset();
+            Assert.Equal([true, false], KonverterDbContext.GetDb().OpgAdatok.OrderBy(o => o.ZarasSorszam).Select(o => o.Feladva));
         }
 
         private static void Naplo(string mappa, string nev, string xml) =>

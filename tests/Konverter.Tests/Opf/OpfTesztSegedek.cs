@@ -9,40 +9,19 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
-using Konverter.Core.Services.Interfaces;
-using Konverter.Data;
+using Konverter.Opf;
+using Konverter.Opf.Presenter;
+using Konverter.Opf.View;
 using Konverter.Ptgadat.Presenters;
 using Konverter.Ptgadat.Views.Interfaces;
 
 namespace Konverter.Tests.Opf
 {
-    public class TesztDialogService : IDialogService
-    {
-        public string Fajl;
-        public (DateTime, DateTime) Idoszak;
-        public List<string> Uzenetek = [];
-        public void ErrorMsgBoxMegjelenitese(string uzenet) => Uzenetek.Add("E:" + uzenet);
-        public void InformationMsgBoxMegjelenitese(string uzenet) => Uzenetek.Add("I:" + uzenet);
-        public void WarningMsgBoxMegjelenitese(string uzenet) => Uzenetek.Add("W:" + uzenet);
-        public bool QuestionMsgBoxMegjelenitese(string uzenet, bool igenGombKijelolt = true, bool warning = false) => true;
-        public string SaveFileDialogMegjelenitese(string fajlnev, string kiterjesztes, string filter) => null;
-        public string OpenFileDialogMegjelenitese(string filter) => Fajl;
-        public string FolderBrowserDialogMegjelenitese() => null;
-        public (DateTime TolDtpValue, DateTime IgDtpValue) IdoszakValasztoDialogMegjelenitese(string title) => Idoszak;
-        public void FizetesiModokOsszerendeleseDialogMegjelenitese(string title, Dictionary<string, FizetesModTipus> fizetesiModok) { }
-        public void DevizanemBeallitasDialogMegjelenitese(string title, Dictionary<string, string> devizanemek) { }
-        public string OnlineAktivaloKodIgenylesDialogMegjelenitese() => null;
-        public void DefaultCursorBeallitasa() { }
-        public void WaitCursorBeallitasa() { }
-        public void NavOnlineSzamlaRendszerNemElerhetoDialogMegjelenitese() { }
-        public bool PenzugyiTeljesitesMegrendeleseDialogMegjelenitese(string szoveg) => false;
-        public void JetOledbHibaDialogMegjelenitese() { }
-    }
-
     public class TesztPtgadatView : IPtgadatView
     {
         public object Lista;
         public List<string> ApSzamok;
+        public string Kivalasztott;
         public PtgadatPresenter Presenter { set { } }
         public object BindingSource { set => Lista = value; }
         public bool BtnPtgadatFajlBeolvasasaEnabeld { set { } }
@@ -50,13 +29,41 @@ namespace Konverter.Tests.Opf
         public bool BtnFeladasEnabled { set { } }
         public bool CmbApSzamokEnabled { set { } }
         public bool ZarasSorszamModosithato { set { } }
-        public string KivalasztottApSzam => ApSzamok?.FirstOrDefault();
+        public string KivalasztottApSzam => Kivalasztott ?? ApSzamok?.FirstOrDefault();
         public void CmsMuvetelekElrejtese() { }
         public void CmsMuvetelekEngedelyezese() { }
         public void CmbApSzamFeltoltese(List<string> apSzamok) => ApSzamok = apSzamok;
         public void OszlopSzelessegekBeallitasa() { }
         public void DgvPenztargepAdatokFrissitese() { }
         public void Show() { }
+    }
+
+    public class TesztOpfView : IPenztargepAdatokOpfRendszerbolView
+    {
+        public event EventHandler BezarView, PenztargepAdatokLekerese, PenztargepAdatokBetoltese, Feladas, KijeloltTetelekKihagyasaFeladasbol,
+            KijeloltTetelekFeladasraJelolese, PenztargepAdatModositasa, Export;
+        public void Betolt() => PenztargepAdatokBetoltese?.Invoke(this, EventArgs.Empty);
+        public void Felad() => Feladas?.Invoke(this, EventArgs.Empty);
+        public List<string> Uzenetek = [];
+        public PenztargepAdatokOpfRendszerbolPresenter Presenter { get; set; }
+        public object PenztargepAdatok { get; set; }
+        public bool CsatlakozasNavTesztKornyezethez => false;
+        public DateTime Tol { get; set; }
+        public DateTime Ig { get; set; }
+        public List<PenztargepAdat> KijeloltPenztargepAdatok { get; } = [];
+        public KonverterForm FoForm => Program.FoForm;
+        public bool Enabled { get; set; } = true;
+        public IView SzuloView => null;
+        public void GridFrissitese() { }
+        public void GridOszlopokAtmeretezese() { }
+        public string MegjelenitFajlMentesDialogusAblak(string fajlnev, string fajlKiterjesztes, string filter) => null;
+        public void CursorBeallitasa(bool isWaiting) { }
+        public void HibauzenetMegjelenitese(string message) => Uzenetek.Add(message);
+        public void Show() { }
+        public void Close() { }
+        public string FolderBrowserDialogMegjelenitese() => null;
+        public void UzenetMegjelenitese(string szoveg, bool figyelmeztetes = false) => Uzenetek.Add(szoveg);
+        public bool KerdesMegjelenitese(string szoveg, bool kivalasztvaIgenGomb = true) { Uzenetek.Add(szoveg); return true; }
     }
 
     public static class OpfTesztSegedek

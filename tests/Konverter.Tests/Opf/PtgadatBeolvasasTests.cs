@@ -1,11 +1,17 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.IO;
 using System.Linq;
 using System.Text;
+using Konverter.Core;
+using Konverter.Core.Services;
+using Konverter.Data;
 using Konverter.Data.Entities;
 using Konverter.Ptgadat.Models;
 using Konverter.Ptgadat.Presenters;
+using Konverter.Tests.CoreUi;
+using Konverter.Tests.InvoiceUi;
 using Xunit;
 
 namespace Konverter.Tests.Opf
@@ -15,12 +21,15 @@ namespace Konverter.Tests.Opf
         private readonly TesztDialogService _dialog = new() { Idoszak = (new DateTime(2026, 1, 1), new DateTime(2026, 1, 31)) };
         private readonly TesztPtgadatView _view = new();
         private readonly PtgadatPresenter _presenter;
+        private readonly Ceg _ceg = new() { Meghajto = OpfTesztSegedek.TempMappa(), CegKodjaKonyvelesben = "ABC", Konyveloprogram = CalsaVelAzonosito.Wujegyke };
 
         public PtgadatBeolvasasTests()
         {
-            var ceg = new Ceg();
-            ceg.PenztargepTorzsek.Add(new PenztargepTorzs { ApSzam = "A12345678" });
-            _presenter = new PtgadatPresenter(_view, ceg, _dialog, null, null, null, null, null);
+            _ceg.PenztargepTorzsek.Add(new PenztargepTorzs { ApSzam = "A12345678", Naplo = "P", PenztarFokszam = "381" });
+            _ceg.PenztargepTorzsek.Add(new PenztargepTorzs { ApSzam = "B00000001", Naplo = "P", PenztarFokszam = "382" });
+            _presenter = new PtgadatPresenter(_view, _ceg, _dialog, new FajlService(),
+                new BackupService(new FileOperationWrapper(), _ceg, int.Parse(Program.KivalasztottKonyvelesiEv), Program.verzioszam),
+                new ProgramInfoService(), new RendszerInfoService(), new DbfReaderService(_ceg.Konyveloprogram));
         }
 
         private List<PenztargepAdat> Sorok => ((IEnumerable<PenztargepAdat>)_view.Lista).ToList();
@@ -39,10 +48,33 @@ namespace Konverter.Tests.Opf
 
             var sor = Assert.Single(Sorok);
             Assert.Equal(["A12345678"], _view.ApSzamok);
-            Assert.Contains(_dialog.Uzenetek, u => u.StartsWith("W:") && u.Contains("X99999999"));
+            Assert.Contains(_dialog.Uzenetek, u => u.Contains("X99999999"));
             Assert.Equal((12.0, new DateTime(2026, 1, 5)), (sor.ZarasSorszam, sor.Datum));
             Assert.Equal((105m, 1127m, 41m), (sor.Bevetel5, sor.Bevetel27, sor.BevetelTam));
             Assert.Equal((1275m, 2m), (sor.Keszpenz, sor.Kerekites));
+        }
+
+        [Fact]
+        public void FeladasCsakAKivalasztottPenztargepZarasait()
+        {
+            Directory.CreateDirectory(_ceg.KonyvelesiAllomanyEleresiUtvonala);
+            SzamlaKepernyokTests.DbfIras(_ceg, "naplo.dbf", ["NAPLO:1", "NAPLONEV:30", "NAPLOFOK:8", "NAPLOTK:1", "ATLEPSZLA:8"], ["P"]);
+            _dialog.Fajl = Path.Combine(OpfTesztSegedek.TempMappa(), "ptgadat.xlsx");
+            OpfTesztSegedek.XlsxIras(_dialog.Fajl, ["AP szám", "Dátum", "Zárás sorszám", "Napi forgalom", "C00"],
+                ["A12345678", new DateTime(2026, 1, 5), 12, 1270, 1270],
+                ["B00000001", new DateTime(2026, 1, 5), 7, 635, 635],
+                ["B00000001", new DateTime(2026, 1, 6), 8, 1270, 1270]);
+            _presenter.PtgadatFajlBeolvasasa();
+            _view.Kivalasztott = "B00000001";
+            _presenter.Szures(_view.Kivalasztott);
+
+            _presenter.Feladas();
+
+            string kapcsolat = "Provider=VFPOLEDB;Data Source=" + _ceg.KonyvelesiAllomanyEleresiUtvonala;
+            var nf = Segedprogramok.BeolvasDbf(kapcsolat, "SELECT * FROM felnf").Rows.Cast<DataRow>();
+            Assert.Equal(["7", "8"], nf.Select(s => ((string)s["bizszam"]).Trim()));
+            var t = Segedprogramok.BeolvasDbf(kapcsolat, "SELECT * FROM felnt").Rows.Cast<DataRow>().Where(s => ((string)s["tk"]) == "T");
+            Assert.Equal([("382", 635m), ("382", 1270m)], t.Select(s => (((string)s["fokszam"]).Trim(), (decimal)s["ossz"])));
         }
 
         [Fact]
