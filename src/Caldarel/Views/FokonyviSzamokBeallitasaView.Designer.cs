@@ -17,12 +17,12 @@ namespace Konverter.Caldarel.Views
         {
             this.pnlFo = new System.Windows.Forms.FlowLayoutPanel();
             this.chkFizetesiMod = new System.Windows.Forms.CheckBox { AutoSize = true, Text = "Árbevétel bontása fizetési mód szerint" };
-            this.grpFizetesiMod = new System.Windows.Forms.GroupBox { AutoSize = true, Text = "Árbevétel fizetési mód szerint" };
-            this.tlpFizetesiMod = new System.Windows.Forms.TableLayoutPanel { AutoSize = true, ColumnCount = 2, Dock = System.Windows.Forms.DockStyle.Fill };
-            this.grpAfaKulcs = new System.Windows.Forms.GroupBox { AutoSize = true, Text = "Árbevétel áfakulcs szerint (főkönyvi szám, gyűjtő, áfa-gyűjtő)" };
-            this.tlpAfaKulcs = new System.Windows.Forms.TableLayoutPanel { AutoSize = true, ColumnCount = 4, Dock = System.Windows.Forms.DockStyle.Fill };
-            this.grpEgyeb = new System.Windows.Forms.GroupBox { AutoSize = true, Text = "Vevők, áfa, pénztár" };
-            this.tlpEgyeb = new System.Windows.Forms.TableLayoutPanel { AutoSize = true, ColumnCount = 2, Dock = System.Windows.Forms.DockStyle.Fill };
+            this.grpFizetesiMod = new System.Windows.Forms.GroupBox { AutoSize = true, AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink, Text = "Árbevétel fizetési mód szerint" };
+            this.tlpFizetesiMod = new System.Windows.Forms.TableLayoutPanel { AutoSize = true, AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink, ColumnCount = 2, Location = new System.Drawing.Point(3, 16) };
+            this.grpAfaKulcs = new System.Windows.Forms.GroupBox { AutoSize = true, AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink, Text = "Árbevétel áfakulcs szerint (főkönyvi szám, gyűjtő, áfa-gyűjtő)" };
+            this.tlpAfaKulcs = new System.Windows.Forms.TableLayoutPanel { AutoSize = true, AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink, ColumnCount = 4, Location = new System.Drawing.Point(3, 16) };
+            this.grpEgyeb = new System.Windows.Forms.GroupBox { AutoSize = true, AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink, Text = "Vevők, áfa, pénztár" };
+            this.tlpEgyeb = new System.Windows.Forms.TableLayoutPanel { AutoSize = true, AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink, ColumnCount = 2, Location = new System.Drawing.Point(3, 16) };
             this.chkAtvettFokszam = new System.Windows.Forms.CheckBox { AutoSize = true, Text = "Könyvelésből átvett vevő és árbevétel főkönyvi számok használata" };
             this.chkAfaMentes = new System.Windows.Forms.CheckBox { AutoSize = true, Text = "Áfamentes tételek feladása áfa-paraméterek nélkül" };
             this.btnTovabb = new System.Windows.Forms.Button { AutoSize = true, Text = "Tovább" };
