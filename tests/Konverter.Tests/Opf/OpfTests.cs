@@ -2,6 +2,7 @@ using System;
 using System.Configuration;
 using System.Data;
 using System.Data.Entity;
+using System.Data.Entity.Infrastructure;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -71,7 +72,8 @@ namespace Konverter.Tests.Opf
             KonverterDbContext.GetDb().SaveChanges();
             // The books folder in the test folder is no drive (3 characters): kept out of the saved company.
             ceg.Meghajto = OpfTesztSegedek.TempMappa();
-            KonverterDbContext.GetDb().Entry(ceg).State = EntityState.Unchanged;
+            KonverterDbContext.GetDb().ChangeTracker.DetectChanges();
+            ((IObjectContextAdapter)KonverterDbContext.GetDb()).ObjectContext.ObjectStateManager.GetObjectStateEntry(ceg).AcceptChanges();
             Directory.CreateDirectory(ceg.KonyvelesiAllomanyEleresiUtvonala);
             SzamlaKepernyokTests.DbfIras(ceg, "naplo.dbf", ["NAPLO:1", "NAPLONEV:30", "NAPLOFOK:8", "NAPLOTK:1", "ATLEPSZLA:8"], ["P"]);
             var view = new TesztOpfView { Tol = new DateTime(2026, 1, 1), Ig = new DateTime(2026, 1, 31) };
