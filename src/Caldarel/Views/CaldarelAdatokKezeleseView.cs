@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using Konverter.Data;
@@ -51,9 +52,23 @@ namespace Konverter.Caldarel.Views
 
         public IView SzuloView { get; set; }
 
-        public object LetoltottCaldarelAdatDataGridViewDataSource { get => dgvLetoltott.DataSource; set => dgvLetoltott.DataSource = value; }
+        public object LetoltottCaldarelAdatDataGridViewDataSource { get => dgvLetoltott.DataSource; set => Kot(dgvLetoltott, value); }
 
-        public object FeldolgozandoCaldarelAdatDataGridViewDataSource { get => dgvFeldolgozando.DataSource; set => dgvFeldolgozando.DataSource = value; }
+        public object FeldolgozandoCaldarelAdatDataGridViewDataSource { get => dgvFeldolgozando.DataSource; set => Kot(dgvFeldolgozando, value); }
+
+        // Mono maps each column to the position of its property in the list's item type (the ICaldarelAdat
+        // interface while the list is empty) and reads that position from the entity: bind again at the first row.
+        private static void Kot(DataGridView grid, object forras)
+        {
+            grid.DataSource = forras;
+            if (forras is IBindingList lista)
+                lista.ListChanged += (s, e) =>
+                {
+                    if (e.ListChangedType != ListChangedType.ItemAdded || lista.Count != 1 || grid.DataSource != lista) return;
+                    grid.DataSource = null;
+                    grid.DataSource = lista;
+                };
+        }
 
         public string Kereses => tbxKereses.Text;
         public bool LetoltottAllapotJelolt => chkLetoltott.Checked;
@@ -113,6 +128,8 @@ namespace Konverter.Caldarel.Views
         public void Bezar()
         {
             bezarhato = true;
+            // Mono does not close a disabled form, and processing closes this screen while it is disabled.
+            Enabled = true;
             Close();
         }
 

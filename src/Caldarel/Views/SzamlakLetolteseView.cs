@@ -58,6 +58,8 @@ namespace Konverter.Caldarel.Views
         {
             foreach (DataGridViewColumn oszlop in dgvSzamlaKivonatok.Columns)
                 oszlop.SortMode = rendezheto ? DataGridViewColumnSortMode.Automatic : DataGridViewColumnSortMode.NotSortable;
+            // Mono does not repaint the rows whose state and colour the presenter changed.
+            dgvSzamlaKivonatok.Invalidate();
         }
 
         public void Letilt() => Enabled = false;

@@ -180,7 +180,7 @@ namespace Konverter.Core.Views
             // BeallitasokForm
             //
             this.CancelButton = this.btnKilepes;
-            this.ClientSize = new System.Drawing.Size(610, 518);
+            this.ClientSize = new System.Drawing.Size(610, 560);
             this.ControlBox = false;
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;

@@ -76,7 +76,7 @@ namespace Konverter.Core.Views
             // RegisztracioForm
             //
             this.CancelButton = this.btnKilepes;
-            this.ClientSize = new System.Drawing.Size(454, 162);
+            this.ClientSize = new System.Drawing.Size(454, 200);
             this.ControlBox = false;
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;

@@ -25,10 +25,22 @@ namespace Konverter.Opf.View
             this.tabControl = new System.Windows.Forms.TabControl();
             this.tabPenztargepek = new System.Windows.Forms.TabPage();
             this.dgvPenztargepek = new System.Windows.Forms.DataGridView();
+            this.colPgApSzam = new System.Windows.Forms.DataGridViewTextBoxColumn { DataPropertyName = "ApSzam", HeaderText = "AP szám", Width = 110 };
+            this.colPgUtolsoKommunikacio = new System.Windows.Forms.DataGridViewTextBoxColumn { DataPropertyName = "UtolsoKommunikacio", HeaderText = "Utolsó kommunikáció", Width = 140 };
+            this.colPgUtolsoFajlDatuma = new System.Windows.Forms.DataGridViewTextBoxColumn { DataPropertyName = "UtolsoFajlDatuma", HeaderText = "Utolsó fájl dátuma", Width = 140 };
+            this.colPgElsoElerhetoAllomanySorszama = new System.Windows.Forms.DataGridViewTextBoxColumn { DataPropertyName = "ElsoElerhetoAllomanySorszama", HeaderText = "Első fájl sorszáma", Width = 120 };
+            this.colPgUtolsoElerhetoAllomanySorszama = new System.Windows.Forms.DataGridViewTextBoxColumn { DataPropertyName = "UtolsoElerhetoAllomanySorszama", HeaderText = "Utolsó fájl sorszáma", Width = 120 };
             this.tabNaploallomanyok = new System.Windows.Forms.TabPage();
             this.dgvNaploallomanyok = new System.Windows.Forms.DataGridView();
+            this.colNaApSzam = new System.Windows.Forms.DataGridViewTextBoxColumn { DataPropertyName = "ApSzam", HeaderText = "AP szám" };
+            this.colNaMegnevezes = new System.Windows.Forms.DataGridViewTextBoxColumn { DataPropertyName = "Megnevezes", HeaderText = "Megnevezés", Width = 200 };
+            this.colNaEllenorzesEredmenye = new System.Windows.Forms.DataGridViewTextBoxColumn { DataPropertyName = "EllenorzesEredmenye", HeaderText = "Ellenőrzés" };
+            this.colNaHibas = new System.Windows.Forms.DataGridViewCheckBoxColumn { DataPropertyName = "Hibas", HeaderText = "Hibás" };
             this.tabBizonylatok = new System.Windows.Forms.TabPage();
             this.dgvBizonylatok = new System.Windows.Forms.DataGridView();
+            this.colBiTipus = new System.Windows.Forms.DataGridViewTextBoxColumn { Tag = "Tipus", HeaderText = "Típus", Width = 160, SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable };
+            this.colBiIdopont = new System.Windows.Forms.DataGridViewTextBoxColumn { Tag = "Idopont", HeaderText = "Időpont", Width = 140, SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable };
+            this.colBiAllomany = new System.Windows.Forms.DataGridViewTextBoxColumn { Tag = "Allomany", HeaderText = "Állomány", SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable };
             this.cmsNaploallomanyok = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.cmsBizonylatok = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.tsmiKijeloltNaploallomanyokMentese = new System.Windows.Forms.ToolStripMenuItem();
@@ -135,6 +147,9 @@ namespace Konverter.Opf.View
             // dgvPenztargepek
             // 
             this.dgvPenztargepek.AllowUserToAddRows = false;
+            this.dgvPenztargepek.AutoGenerateColumns = false;
+            this.dgvPenztargepek.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+                this.colPgApSzam, this.colPgUtolsoKommunikacio, this.colPgUtolsoFajlDatuma, this.colPgElsoElerhetoAllomanySorszama, this.colPgUtolsoElerhetoAllomanySorszama});
             this.dgvPenztargepek.AllowUserToDeleteRows = false;
             this.dgvPenztargepek.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.AllCells;
             this.dgvPenztargepek.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
@@ -158,6 +173,9 @@ namespace Konverter.Opf.View
             // dgvNaploallomanyok
             // 
             this.dgvNaploallomanyok.AllowUserToAddRows = false;
+            this.dgvNaploallomanyok.AutoGenerateColumns = false;
+            this.dgvNaploallomanyok.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+                this.colNaApSzam, this.colNaMegnevezes, this.colNaEllenorzesEredmenye, this.colNaHibas});
             this.dgvNaploallomanyok.AllowUserToDeleteRows = false;
             this.dgvNaploallomanyok.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.AllCells;
             this.dgvNaploallomanyok.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
@@ -182,6 +200,9 @@ namespace Konverter.Opf.View
             // dgvBizonylatok
             // 
             this.dgvBizonylatok.AllowUserToAddRows = false;
+            this.dgvBizonylatok.AutoGenerateColumns = false;
+            this.dgvBizonylatok.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+                this.colBiTipus, this.colBiIdopont, this.colBiAllomany});
             this.dgvBizonylatok.AllowUserToDeleteRows = false;
             this.dgvBizonylatok.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.AllCells;
             this.dgvBizonylatok.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
@@ -264,10 +285,22 @@ namespace Konverter.Opf.View
         private System.Windows.Forms.TabControl tabControl;
         private System.Windows.Forms.TabPage tabPenztargepek;
         private System.Windows.Forms.DataGridView dgvPenztargepek;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colPgApSzam;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colPgUtolsoKommunikacio;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colPgUtolsoFajlDatuma;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colPgElsoElerhetoAllomanySorszama;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colPgUtolsoElerhetoAllomanySorszama;
         private System.Windows.Forms.TabPage tabNaploallomanyok;
         private System.Windows.Forms.DataGridView dgvNaploallomanyok;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colNaApSzam;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colNaMegnevezes;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colNaEllenorzesEredmenye;
+        private System.Windows.Forms.DataGridViewCheckBoxColumn colNaHibas;
         private System.Windows.Forms.TabPage tabBizonylatok;
         private System.Windows.Forms.DataGridView dgvBizonylatok;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colBiTipus;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colBiIdopont;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colBiAllomany;
         private System.Windows.Forms.ContextMenuStrip cmsNaploallomanyok;
         private System.Windows.Forms.ContextMenuStrip cmsBizonylatok;
         private System.Windows.Forms.ToolStripMenuItem tsmiKijeloltNaploallomanyokMentese;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using Konverter.Opf.Model;
@@ -17,6 +18,14 @@ namespace Konverter.Opf.View
         public PenztargepAdatokLekereseView()
         {
             InitializeComponent();
+            // The documents are of several subclasses, and Mono reads a bound column through the first row's
+            // type; the columns are unbound (property name in Tag) and each cell is read from its own row.
+            dgvBizonylatok.CellFormatting += (s, e) =>
+            {
+                if (e.RowIndex < 0 || dgvBizonylatok.Rows[e.RowIndex].DataBoundItem is not Bizonylat b) return;
+                e.Value = TypeDescriptor.GetProperties(b)[(string)dgvBizonylatok.Columns[e.ColumnIndex].Tag]?.GetValue(b);
+                e.FormattingApplied = e.Value is string;
+            };
         }
 
         public event EventHandler BezarView;

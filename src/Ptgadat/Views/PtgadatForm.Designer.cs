@@ -24,6 +24,25 @@ namespace Konverter.Ptgadat.Views
             this.btnFeladas = new System.Windows.Forms.Button();
             this.btnBezar = new System.Windows.Forms.Button();
             this.dgvPenztargepAdatok = new System.Windows.Forms.DataGridView();
+            this.colApSzam = new System.Windows.Forms.DataGridViewTextBoxColumn { DataPropertyName = "ApSzam", HeaderText = "AP szám" };
+            this.colZarasSorszam = new System.Windows.Forms.DataGridViewTextBoxColumn { DataPropertyName = "ZarasSorszam", HeaderText = "Zárás" };
+            this.colDatum = new System.Windows.Forms.DataGridViewTextBoxColumn { DataPropertyName = "Datum", HeaderText = "Dátum" };
+            this.colNapiForgalom = new System.Windows.Forms.DataGridViewTextBoxColumn { DataPropertyName = "NapiForgalom", HeaderText = "Napi forgalom" };
+            this.colKeszpenz = new System.Windows.Forms.DataGridViewTextBoxColumn { DataPropertyName = "Keszpenz", HeaderText = "Készpénz" };
+            this.colBankkartya = new System.Windows.Forms.DataGridViewTextBoxColumn { DataPropertyName = "Bankkartya", HeaderText = "Bankkártya" };
+            this.colUtalvany = new System.Windows.Forms.DataGridViewTextBoxColumn { DataPropertyName = "Utalvany", HeaderText = "Utalvány" };
+            this.colEgyeb = new System.Windows.Forms.DataGridViewTextBoxColumn { DataPropertyName = "Egyeb", HeaderText = "Egyéb" };
+            this.colKerekites = new System.Windows.Forms.DataGridViewTextBoxColumn { DataPropertyName = "Kerekites", HeaderText = "Kerekítés" };
+            this.colBevetel5 = new System.Windows.Forms.DataGridViewTextBoxColumn { DataPropertyName = "Bevetel5", HeaderText = "Bevétel 5%" };
+            this.colBevetel18 = new System.Windows.Forms.DataGridViewTextBoxColumn { DataPropertyName = "Bevetel18", HeaderText = "Bevétel 18%" };
+            this.colBevetel27 = new System.Windows.Forms.DataGridViewTextBoxColumn { DataPropertyName = "Bevetel27", HeaderText = "Bevétel 27%" };
+            this.colBevetelAjt = new System.Windows.Forms.DataGridViewTextBoxColumn { DataPropertyName = "BevetelAjt", HeaderText = "Bevétel AJT" };
+            this.colBevetelTam = new System.Windows.Forms.DataGridViewTextBoxColumn { DataPropertyName = "BevetelTam", HeaderText = "Bevétel TAM" };
+            this.colKorrekcio5 = new System.Windows.Forms.DataGridViewTextBoxColumn { DataPropertyName = "Korrekcio5", HeaderText = "Korrekció 5%" };
+            this.colKorrekcio18 = new System.Windows.Forms.DataGridViewTextBoxColumn { DataPropertyName = "Korrekcio18", HeaderText = "Korrekció 18%" };
+            this.colKorrekcio27 = new System.Windows.Forms.DataGridViewTextBoxColumn { DataPropertyName = "Korrekcio27", HeaderText = "Korrekció 27%" };
+            this.colKorrekcioAjt = new System.Windows.Forms.DataGridViewTextBoxColumn { DataPropertyName = "KorrekcioAjt", HeaderText = "Korrekció AJT" };
+            this.colKorrekcioTam = new System.Windows.Forms.DataGridViewTextBoxColumn { DataPropertyName = "KorrekcioTam", HeaderText = "Korrekció TAM" };
             this.cmsMuveletek = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.tsmiZarasSorszamokFeltoltese = new System.Windows.Forms.ToolStripMenuItem();
             this.pnlFelso.SuspendLayout();
@@ -109,6 +128,9 @@ namespace Konverter.Ptgadat.Views
             // dgvPenztargepAdatok
             // 
             this.dgvPenztargepAdatok.AllowUserToAddRows = false;
+            this.dgvPenztargepAdatok.AutoGenerateColumns = false;
+            this.dgvPenztargepAdatok.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+                this.colApSzam, this.colZarasSorszam, this.colDatum, this.colNapiForgalom, this.colKeszpenz, this.colBankkartya, this.colUtalvany, this.colEgyeb, this.colKerekites, this.colBevetel5, this.colBevetel18, this.colBevetel27, this.colBevetelAjt, this.colBevetelTam, this.colKorrekcio5, this.colKorrekcio18, this.colKorrekcio27, this.colKorrekcioAjt, this.colKorrekcioTam});
             this.dgvPenztargepAdatok.AllowUserToDeleteRows = false;
             this.dgvPenztargepAdatok.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.dgvPenztargepAdatok.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -162,6 +184,25 @@ namespace Konverter.Ptgadat.Views
         private System.Windows.Forms.Button btnFeladas;
         private System.Windows.Forms.Button btnBezar;
         private System.Windows.Forms.DataGridView dgvPenztargepAdatok;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colApSzam;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colZarasSorszam;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colDatum;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colNapiForgalom;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colKeszpenz;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colBankkartya;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colUtalvany;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colEgyeb;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colKerekites;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colBevetel5;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colBevetel18;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colBevetel27;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colBevetelAjt;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colBevetelTam;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colKorrekcio5;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colKorrekcio18;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colKorrekcio27;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colKorrekcioAjt;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colKorrekcioTam;
         private System.Windows.Forms.ContextMenuStrip cmsMuveletek;
         private System.Windows.Forms.ToolStripMenuItem tsmiZarasSorszamokFeltoltese;
     }
