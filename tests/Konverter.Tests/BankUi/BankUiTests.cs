@@ -152,29 +152,8 @@ public class BankUiTests : IDisposable
     private DataTable Olvas(string tabla) => Segedprogramok.BeolvasDbf("Provider=VFPOLEDB;Data Source=" + ceg.KonyvelesiAllomanyEleresiUtvonala, "SELECT * FROM " + tabla);
 
     /// <summary>Writes a dBASE III table in the company folder; mezok are "NAME TYPE LENGTH".</summary>
-    private void Dbf(string nev, string[] mezok, params string[][] sorok)
-    {
-        var m = mezok.Select(x => x.Split(' ')).ToList();
-        var b = new List<byte> { 3, 126, 1, 1 };
-        b.AddRange(BitConverter.GetBytes(sorok.Length));
-        b.AddRange(BitConverter.GetBytes((short)(33 + 32 * m.Count)));
-        b.AddRange(BitConverter.GetBytes((short)(1 + m.Sum(x => int.Parse(x[2])))));
-        b.AddRange(new byte[17]); b.Add(0x64); b.AddRange(new byte[2]);
-        foreach (var x in m)
-        {
-            b.AddRange(Encoding.ASCII.GetBytes(x[0].PadRight(11, '\0')));
-            b.Add((byte)x[1][0]); b.AddRange(new byte[4]); b.Add(byte.Parse(x[2])); b.AddRange(new byte[15]);
-        }
-        b.Add(0x0D);
-        foreach (var s in sorok)
-        {
-            b.Add((byte)' ');
-            for (int i = 0; i < m.Count; i++)
-                b.AddRange(Encoding.GetEncoding(852).GetBytes(s[i].PadRight(int.Parse(m[i][2]))));
-        }
-        b.Add(0x1A);
-        File.WriteAllBytes(Path.Combine(ceg.KonyvelesiAllomanyEleresiUtvonala, nev), b.ToArray());
-    }
+    private void Dbf(string nev, string[] mezok, params string[][] sorok) =>
+        Konverter.Tests.Dbf.DbfTests.DbfIras(ceg.KonyvelesiAllomanyEleresiUtvonala, nev, mezok, sorok.Select(s => s.Prepend("").ToArray()).ToArray());
 
     private class TesztFoAblak : IMainView
     {

@@ -38,25 +38,9 @@ public class SzamlaKepernyokTests : FeladasTestBase
     }
 
     /// <summary>A dBASE III table of the bookkeeping program with character fields ("NAME:LENGTH").</summary>
-    internal static void DbfIras(Ceg ceg, string nev, string[] mezok, params string[][] sorok)
-    {
-        var m = mezok.Select(x => (Nev: x.Split(':')[0], Hossz: int.Parse(x.Split(':')[1]))).ToList();
-        var b = new List<byte> { 3, 126, 1, 1 };
-        b.AddRange(BitConverter.GetBytes(sorok.Length));
-        b.AddRange(BitConverter.GetBytes((short)(33 + 32 * m.Count)));
-        b.AddRange(BitConverter.GetBytes((short)(1 + m.Sum(x => x.Hossz))));
-        b.AddRange(new byte[17]); b.Add(0x64); b.AddRange(new byte[2]);
-        foreach (var (mezo, hossz) in m)
-        {
-            b.AddRange(Encoding.ASCII.GetBytes(mezo.PadRight(11, '\0')));
-            b.Add((byte)'C'); b.AddRange(new byte[4]); b.Add((byte)hossz); b.AddRange(new byte[15]);
-        }
-        b.Add(0x0D);
-        foreach (var sor in sorok)
-            b.AddRange(Encoding.ASCII.GetBytes(" " + string.Concat(m.Select((x, i) => (i < sor.Length ? sor[i] : "").PadRight(x.Hossz)))));
-        b.Add(0x1A);
-        File.WriteAllBytes(Path.Combine(ceg.KonyvelesiAllomanyEleresiUtvonala, nev), b.ToArray());
-    }
+    internal static void DbfIras(Ceg ceg, string nev, string[] mezok, params string[][] sorok) =>
+        Konverter.Tests.Dbf.DbfTests.DbfIras(ceg.KonyvelesiAllomanyEleresiUtvonala, nev, mezok.Select(x => x.Replace(":", " C ")).ToArray(),
+            sorok.Select(sor => new[] { "" }.Concat(sor).Concat(Enumerable.Repeat("", mezok.Length - sor.Length)).ToArray()).ToArray());
 
     private static Ceg MentettCeg()
     {
