@@ -169,7 +169,7 @@ namespace Konverter.Core
             catch (Exception ex)
             {
                 log.Error(ex);
-                Naplozas(ceg?.Nev, kategoria, "Sikertelen letöltés: " + ex.Message);
+                Naplozas(ceg?.Nev, kategoria, "Sikertelen letöltés: " + ((ex as CaldarelResponseException)?.GeneralErrorResponse?.result.message ?? ex.Message));
             }
         }
 

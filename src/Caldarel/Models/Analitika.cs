@@ -57,13 +57,12 @@ public class Analitika
     public IEnumerable<AnalitikaTetel> Tetelek => tetelek;
 
     /// <summary>
-    /// Amounts are in the invoice currency; the HUF amounts use the invoice rate. afaGyujto is the
+    /// Amounts are in the invoice currency, with the invoice's own HUF amounts beside them. afaGyujto is the
     /// invoice's own side (payable for outgoing, deductible for incoming), masodikAfaGyujto the
     /// other side of a reverse-charge line.
     /// </summary>
-    public void HozzaadTetel(string afaKulcs, decimal netto, decimal afa, string masodikAfaGyujto, string afaGyujto)
+    public void HozzaadTetel(string afaKulcs, decimal netto, decimal afa, decimal nettoHuf, decimal afaHuf, string masodikAfaGyujto, string afaGyujto)
     {
-        decimal arfolyam = szamla.Arfolyam == 0 ? 1 : szamla.Arfolyam;
         var tetel = new AnalitikaTetel
         {
             AfaKulcs = afaKulcs,
@@ -72,8 +71,8 @@ public class Analitika
             Netto = netto,
             Afa = afa,
             Brutto = netto + afa,
-            NettoHuf = Math.Round(netto * arfolyam, MidpointRounding.AwayFromZero),
-            AfaHuf = Math.Round(afa * arfolyam, MidpointRounding.AwayFromZero)
+            NettoHuf = nettoHuf,
+            AfaHuf = afaHuf
         };
         tetel.BruttoHuf = tetel.NettoHuf + tetel.AfaHuf;
         tetelek.Add(tetel);

@@ -86,6 +86,7 @@ public class CaldarelAdatokKezeleseModel : ICaldarelAdatokKezeleseModel
     {
         caldarelAdatok.ForEach(a => a.Allapot = allapot);
         KonverterDbContext.GetDb().SaveChanges();
+        FrissitLetoltottCaldarelAdatok();
     }
 
     public void MentCsvFormatumban(List<ICaldarelAdat> caldarelAdatok, string utvonal)

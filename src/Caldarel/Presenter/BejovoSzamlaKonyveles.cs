@@ -161,7 +161,7 @@ namespace Konverter.Caldarel.Presenter
                         afaFokszam = ceg.AlanyiMentes ? string.Empty : agykod29;
                     }
 
-                    analitika.HozzaadTetel(osszesito.Key, osszesito.Value.Netto, osszesito.Value.Afa, afaFokszam, afaGyujto);
+                    analitika.HozzaadTetel(osszesito.Key, osszesito.Value.Netto, osszesito.Value.Afa, osszesito.Value.NettoHuf, osszesito.Value.AfaHuf, afaFokszam, afaGyujto);
                 }
 
                 // Any gross difference under 10 HUF in absolute value is kept as rounding on the

@@ -40,7 +40,7 @@ namespace Konverter.Caldarel.Presenter
             bool analitikabanJelolni = !AfaParametNelkulGeneralas && (szamla.Analitika.PenzforgalmiElszamolas || szamla.UgyletIrany == UgyletIrany.X || ceg.UjegyszFelhasznalo || ceg.PenzforgalmiAfas) && !ceg.AlanyiMentes;
             foreach (var osszesito in szamla.Osszesito)
             {
-                analitika.HozzaadTetel(osszesito.Key, osszesito.Value.Netto, osszesito.Value.Afa, string.Empty, analitikabanJelolni ? AfaGyujto(osszesito.Key) : string.Empty);
+                analitika.HozzaadTetel(osszesito.Key, osszesito.Value.Netto, osszesito.Value.Afa, osszesito.Value.NettoHuf, osszesito.Value.AfaHuf, string.Empty, analitikabanJelolni ? AfaGyujto(osszesito.Key) : string.Empty);
             }
 
             // A gross difference under 10 HUF is kept as rounding, as for incoming invoices.

@@ -719,13 +719,11 @@ namespace Konverter.Caldarel.Presenter
                 Analitika analitika = null;
                 Kontirozas kontirozas = null;
 
-                (analitika, kontirozas) = model.KimenoSzamlaFeldolgozas
-                    ? new KimenoSzamlaKonyveles(model.Ceg, szamla, model.ArbevetelBontvaFizetesiModSzerint, model.HasznalKonyvelesbolAtvettFokszam) { AfaParametNelkulGeneralas = true }.Generalas()
-                    : new BejovoSzamlaKonyveles(model.Ceg, szamla) { AfaParametNelkulGeneralas = true }.Generalas();
+                (analitika, kontirozas) = new BejovoSzamlaKonyveles(model.Ceg, szamla) { AfaParametNelkulGeneralas = true }.Generalas();
 
                 szamla.Analitika = analitika;
 
-                if (model.KontirozhatoSzamla())
+                if (model.Ceg.KontirGeneralhatoBejovoSzamlakhoz)
                 {
                     szamla.Kontirozas = kontirozas;
                 }

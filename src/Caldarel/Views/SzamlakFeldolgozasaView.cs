@@ -23,6 +23,7 @@ namespace Konverter.Caldarel.Views
             InitializeComponent();
             Text = cim;
             btnTesztAdatok.Visible = Program.TesztMod;
+            tsmiUjrakonyveles.Visible = !kimeno;
             foreach (FizetesModok fizetesiMod in Enum.GetValues(typeof(FizetesModok)))
                 tsmiFizetesiMod.DropDownItems.Add(fizetesiMod.ToString(), null, (s, e) => Presenter.SzamlakFizetesiModjanakModositasa(fizetesiMod));
             dgvSzamlak.Enter += (s, e) => aktivGrid = dgvSzamlak;

@@ -4,7 +4,8 @@ namespace Konverter.Core.Services
 {
     public class SettingsService : ISettingsService
     {
-        private readonly IBeallitasokManager _beallitasokManager = new BeallitasokManager(new SegedprogramokService().BallitasokJsonEleresiUtvonala());
+        // One copy for every presenter factory, so a saved change is seen by all of them.
+        private static readonly IBeallitasokManager _beallitasokManager = new BeallitasokManager(new SegedprogramokService().BallitasokJsonEleresiUtvonala());
 
         public bool AdatvedelmiTajekoztatoElfogadva
         {

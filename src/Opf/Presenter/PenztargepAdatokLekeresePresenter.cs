@@ -48,6 +48,8 @@ namespace Konverter.Opf.Presenter
         private void Bezar()
         {
             if (view.SzuloView != null) view.SzuloView.Enabled = true;
+            // Futtat disables the form while Tovabb runs, and Mono drops the close of a disabled form.
+            view.Enabled = true;
             view.Close();
         }
 

@@ -812,19 +812,6 @@ namespace Konverter.Ptgadat.Presenters
             }
         }
 
-        /// <summary>
-        /// Recomputes cash and 5 Ft rounding after payments or corrections of a row were edited,
-        /// so the "T" line still balances the "K" lines of the voucher.
-        /// </summary>
-        public void SorModositasa(PenztargepAdat elem)
-        {
-            decimal keszpenzes = elem.NapiForgalom - elem.Bankkartya - elem.Utalvany - elem.Egyeb
-                + elem.Korrekcio5 + elem.Korrekcio18 + elem.Korrekcio27 + elem.KorrekcioAjt + elem.KorrekcioTam;
-            elem.Kerekites = Segedprogramok.Kiszamol5FtraKerekitesKulonbozet(keszpenzes);
-            elem.Keszpenz = keszpenzes + elem.Kerekites;
-            _view.DgvPenztargepAdatokFrissitese();
-        }
-
         public void ZarasSorszamokFeltoltse()
         {
             try

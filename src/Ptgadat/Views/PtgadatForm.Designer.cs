@@ -138,7 +138,6 @@ namespace Konverter.Ptgadat.Views
             this.dgvPenztargepAdatok.Name = "dgvPenztargepAdatok";
             this.dgvPenztargepAdatok.Size = new System.Drawing.Size(984, 523);
             this.dgvPenztargepAdatok.TabIndex = 1;
-            this.dgvPenztargepAdatok.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.DgvPenztargepAdatok_CellEndEdit);
             this.dgvPenztargepAdatok.DataBindingComplete += new System.Windows.Forms.DataGridViewBindingCompleteEventHandler(this.DgvPenztargepAdatok_DataBindingComplete);
             this.dgvPenztargepAdatok.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.DgvPenztargepAdatok_DataError);
             // 

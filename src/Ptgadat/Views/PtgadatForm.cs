@@ -10,17 +10,10 @@ namespace Konverter.Ptgadat.Views
 {
     /// <summary>
     /// Cash register import from a PTGADAT (xls/xlsx) or e-ÁFA (csv) file: one register's daily
-    /// closings at a time, editable payments and corrections, posting.
+    /// closings at a time, posting.
     /// </summary>
     public partial class PtgadatForm : Form, IPtgadatView
     {
-        private static readonly string[] SzerkeszthetoOszlopok =
-        [
-            nameof(PenztargepAdat.Bankkartya), nameof(PenztargepAdat.Utalvany), nameof(PenztargepAdat.Egyeb),
-            nameof(PenztargepAdat.Korrekcio5), nameof(PenztargepAdat.Korrekcio18), nameof(PenztargepAdat.Korrekcio27),
-            nameof(PenztargepAdat.KorrekcioAjt), nameof(PenztargepAdat.KorrekcioTam)
-        ];
-
         private readonly KonverterForm _foForm;
         private PtgadatPresenter _presenter;
         private bool _zarasSorszamModosithato;
@@ -74,9 +67,7 @@ namespace Konverter.Ptgadat.Views
         {
             foreach (DataGridViewColumn oszlop in dgvPenztargepAdatok.Columns)
             {
-                oszlop.ReadOnly = oszlop.DataPropertyName == nameof(PenztargepAdat.ZarasSorszam)
-                    ? !_zarasSorszamModosithato
-                    : !SzerkeszthetoOszlopok.Contains(oszlop.DataPropertyName);
+                oszlop.ReadOnly = oszlop.DataPropertyName != nameof(PenztargepAdat.ZarasSorszam) || !_zarasSorszamModosithato;
             }
         }
 
@@ -100,12 +91,6 @@ namespace Konverter.Ptgadat.Views
         private void TsmiZarasSorszamokFeltoltese_Click(object sender, EventArgs e) => _presenter.ZarasSorszamokFeltoltse();
 
         private void DgvPenztargepAdatok_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e) => OszlopokBeallitasa();
-
-        private void DgvPenztargepAdatok_CellEndEdit(object sender, DataGridViewCellEventArgs e)
-        {
-            if (e.RowIndex >= 0 && dgvPenztargepAdatok.Rows[e.RowIndex].DataBoundItem is PenztargepAdat sor)
-                _presenter.SorModositasa(sor);
-        }
 
         private void DgvPenztargepAdatok_DataError(object sender, DataGridViewDataErrorEventArgs e)
         {

@@ -1,8 +1,7 @@
 // Stand-in for the program maker's web API on 127.0.0.1 (settings BelnoLinCim, FSManagerCim):
 //  POST /api/v1/onlinekodigenyles                  online activation code request: always refused (403).
 //  POST /api/v1/bankiadatfeldolgozaselofizetes      bank module subscription check; the body is the owner's tax
-//       number as a JSON string. Answers "not entitled" unless a test made that tax number entitled with
-//  POST /teszt/jogosultsag?adotorzsszam=12345678&jogosult=true   (for tests only).
+//       number as a JSON string. Always answers "not entitled".
 //  POST /api/v1/bankfeldolgozasadatszolgaltatas     usage report after a bank posting: accepted; the reported
 //       companies are counted per owner and returned as feldolgozottCegekSzama by the subscription check.
 // Usage: mono WebApiServer.exe [port=8384]
@@ -15,7 +14,6 @@ using System.Text.RegularExpressions;
 
 static class Program
 {
-    static readonly Dictionary<string, bool> Jogosultak = new();
     static readonly Dictionary<string, HashSet<string>> FeldolgozottCegek = new();
 
     static void Main(string[] args)
@@ -31,7 +29,7 @@ static class Program
             try
             {
                 string body = new StreamReader(ctx.Request.InputStream, Encoding.UTF8).ReadToEnd();
-                var (status, valasz) = Kezel(ctx.Request.HttpMethod, ctx.Request.Url.AbsolutePath.TrimEnd('/').ToLowerInvariant(), ctx.Request.QueryString, body);
+                var (status, valasz) = Kezel(ctx.Request.HttpMethod, ctx.Request.Url.AbsolutePath.TrimEnd('/').ToLowerInvariant(), body);
                 Console.WriteLine($"{ctx.Request.HttpMethod} {ctx.Request.Url.PathAndQuery} -> {status}");
                 Valaszol(ctx, status, valasz);
             }
@@ -44,10 +42,10 @@ static class Program
         }
     }
 
-    static (int, string) Kezel(string metodus, string ut, System.Collections.Specialized.NameValueCollection query, string body)
+    static (int, string) Kezel(string metodus, string ut, string body)
     {
         if (metodus != "POST") return (405, "{}");
-        lock (Jogosultak)
+        lock (FeldolgozottCegek)
         {
             switch (ut)
             {
@@ -55,18 +53,13 @@ static class Program
                     return (403, "{\"uzenet\":\"Az aktiváló kód igénylését a licenc szolgáltatás elutasította.\"}");
                 case "/api/v1/bankiadatfeldolgozaselofizetes":
                     string adotorzsszam = body.Trim().Trim('"');
-                    bool jogosult = Jogosultak.TryGetValue(adotorzsszam, out bool j) && j;
                     int cegek = FeldolgozottCegek.TryGetValue(adotorzsszam, out var h) ? h.Count : 0;
-                    string uzenet = jogosult ? "" : "A pénzügyi teljesítések feldolgozására nincs érvényes előfizetése. Megrendeli a szolgáltatást?";
-                    return (200, $"{{\"jogosult\":{(jogosult ? "true" : "false")},\"feldolgozottCegekSzama\":{cegek},\"uzenet\":\"{Json(uzenet)}\"}}");
+                    return (200, $"{{\"jogosult\":false,\"feldolgozottCegekSzama\":{cegek},\"uzenet\":\"A pénzügyi teljesítések feldolgozására nincs érvényes előfizetése. Megrendeli a szolgáltatást?\"}}");
                 case "/api/v1/bankfeldolgozasadatszolgaltatas":
                     string ugyfel = Mezo(body, "UgyfelAdotorzsszama"), ceg = Mezo(body, "FeldolgozottCegKodja");
                     if (ugyfel == null) return (400, "{\"uzenet\":\"Hiányzó ügyfél adótörzsszám.\"}");
                     if (!FeldolgozottCegek.ContainsKey(ugyfel)) FeldolgozottCegek[ugyfel] = new HashSet<string>();
                     if (ceg != null) FeldolgozottCegek[ugyfel].Add(ceg);
-                    return (200, "{}");
-                case "/teszt/jogosultsag":
-                    Jogosultak[query["adotorzsszam"] ?? ""] = query["jogosult"] == "true";
                     return (200, "{}");
                 default:
                     return (404, "{}");

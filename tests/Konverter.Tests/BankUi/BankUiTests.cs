@@ -12,6 +12,7 @@ using Konverter.Bank.Views;
 using Konverter.Bank.Views.Interfaces;
 using Konverter.Core;
 using Konverter.Core.Presenters;
+using Konverter.Core.Services;
 using Konverter.Core.Services.Interfaces;
 using Konverter.Data;
 using Konverter.Data.Entities;
@@ -147,6 +148,33 @@ public class BankUiTests : IDisposable
         var feltetel = KonverterDbContext.GetDb().BankiFeltetelek.Single(f => f.CompanyId == "B01");
         Assert.Equal(("10918001-00000012", "454", TranzakcioTipus.Terheles), (feltetel.Value, feltetel.LedgerAccount, feltetel.TransactionType));
         Assert.StartsWith("A feltételek hozzáadása során", dialog.Uzenetek.Last());
+    }
+
+    [Fact]
+    public void Beallitasokban_mentett_adatvedelmi_elfogadast_a_bank_kepernyo_ujrainditas_nelkul_latja()
+    {
+        // The settings screen saves through the core factory's service.
+        var beallitasok = (ISettingsService)typeof(BasePresenterFactory).GetField("_settingsService", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(CorePresenterFactory.Instance);
+        string fajl = new SegedprogramokService().BallitasokJsonEleresiUtvonala();
+        string eredeti = File.Exists(fajl) ? File.ReadAllText(fajl) : null;
+        ceg.PenzugyiTeljesitesekFeladasa = true;
+        try
+        {
+            foreach (bool elfogadva in new[] { false, true })
+            {
+                beallitasok.AdatvedelmiTajekoztatoElfogadva = elfogadva;
+                beallitasok.Mentes();
+                dialog.Uzenetek.Clear();
+                using var ablak = new BankFeldolgozasForm(new TesztFoAblak(), ceg);
+                BankPresenterFactory.Instace.BankFeldolgozasPresenterLetrehozasa(ablak, ceg).ViewLoad();
+                Assert.Equal(!elfogadva, dialog.Uzenetek.Any(u => u.Contains("adatvédelmi tájékoztatót")));
+            }
+        }
+        finally
+        {
+            if (eredeti == null) File.Delete(fajl);
+            else File.WriteAllText(fajl, eredeti);
+        }
     }
 
     private DataTable Olvas(string tabla) => Segedprogramok.BeolvasDbf("Provider=VFPOLEDB;Data Source=" + ceg.KonyvelesiAllomanyEleresiUtvonala, "SELECT * FROM " + tabla);
