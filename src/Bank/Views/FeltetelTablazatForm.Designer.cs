@@ -88,6 +88,8 @@ namespace Konverter.Bank.Views
             this.dgvFeltetelek.TabIndex = 0;
             this.dgvFeltetelek.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.DgvFeltetelek_CellEndEdit);
             this.dgvFeltetelek.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.DgvFeltetelek_DataError);
+            this.dgvFeltetelek.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.DgvFeltetelek_CellFormatting);
+            this.dgvFeltetelek.EditingControlShowing += new System.Windows.Forms.DataGridViewEditingControlShowingEventHandler(this.DgvFeltetelek_EditingControlShowing);
             this.btnUj.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
             this.btnUj.Location = new System.Drawing.Point(12, 420);
             this.btnUj.Name = "btnUj";

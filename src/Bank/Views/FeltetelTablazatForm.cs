@@ -17,6 +17,7 @@ namespace Konverter.Bank.Views
     public partial class FeltetelTablazatForm : Form, IFeltetelTablazatView
     {
         private bool bezarhato;
+        private readonly Dictionary<object, string> feliratok = new Dictionary<object, string>();
 
         public FeltetelTablazatForm()
         {
@@ -58,12 +59,13 @@ namespace Konverter.Bank.Views
             dgvFeltetelek.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCells);
         }
 
-        private static void Opciok<T>(DataGridViewComboBoxColumn oszlop, params (T Ertek, string Nev)[] opciok)
+        private void Opciok<T>(DataGridViewComboBoxColumn oszlop, params (T Ertek, string Nev)[] opciok)
         {
             var lista = new List<KeyValuePair<T, string>>();
             foreach (var opcio in opciok)
             {
                 lista.Add(new KeyValuePair<T, string>(opcio.Ertek, opcio.Nev));
+                feliratok[opcio.Ertek] = opcio.Nev;
             }
             oszlop.ValueType = typeof(T);
             oszlop.DataSource = lista;
@@ -107,5 +109,36 @@ namespace Konverter.Bank.Views
         private void DgvFeltetelek_CellEndEdit(object sender, DataGridViewCellEventArgs e) => Presenter.FeltetelModositasanakMentese();
 
         private void DgvFeltetelek_DataError(object sender, DataGridViewDataErrorEventArgs e) => e.Cancel = true;
+
+        // Mono shows a combo cell's enum name and parses its editor's text back as the enum: the
+        // cells show the captions, the editor's text is the enum name while its list draws the
+        // captions, and it opens on the cell's own item, not on the first.
+        private void DgvFeltetelek_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            if (e.Value != null && feliratok.TryGetValue(e.Value, out string felirat))
+            {
+                e.Value = felirat;
+                e.FormattingApplied = true;
+            }
+        }
+
+        private void DgvFeltetelek_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
+        {
+            if (!(e.Control is ComboBox combo))
+                return;
+            combo.DisplayMember = "Key";
+            combo.DrawMode = DrawMode.OwnerDrawFixed;
+            combo.DrawItem -= Combo_DrawItem;
+            combo.DrawItem += Combo_DrawItem;
+            combo.SelectedValue = dgvFeltetelek.CurrentCell.Value;
+        }
+
+        private void Combo_DrawItem(object sender, DrawItemEventArgs e)
+        {
+            e.DrawBackground();
+            object elem = e.Index >= 0 ? ((ComboBox)sender).Items[e.Index] : null;
+            if (elem != null)
+                TextRenderer.DrawText(e.Graphics, (string)TypeDescriptor.GetProperties(elem)["Value"].GetValue(elem), e.Font, e.Bounds, e.ForeColor, TextFormatFlags.SingleLine | TextFormatFlags.VerticalCenter);
+        }
     }
 }

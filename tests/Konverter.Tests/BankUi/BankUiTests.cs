@@ -177,6 +177,32 @@ public class BankUiTests : IDisposable
         }
     }
 
+    [Fact]
+    public void Feltetel_tablazatban_valasztott_muvelet_es_tranzakcio_mentodik()
+    {
+        using var ablak = new FeltetelTablazatForm();
+        var presenter = new BankFeltetelTablazatBeallitasaPresenter(ablak, new DataTable(), new DataTable(), new DataTable(), ceg, KonverterDbContext.GetDb());
+        presenter.ViewInicializalasa();
+        presenter.ViewMegjelenitese();
+        presenter.Hozzaad();
+        var racs = (DataGridView)ablak.Controls.Find("dgvFeltetelek", true)[0];
+        // As a user's edit ends: the current cell's editor (EditOnEnter) gets the choice, then the edit ends.
+        foreach (var (oszlop, ertek) in new (string, object)[] { ("colAction", MuveletTipus.Vege), ("colTransactionType", TranzakcioTipus.Terheles), ("colValue", "Irodaszer") })
+        {
+            racs.CurrentCell = racs.Rows[0].Cells[oszlop];
+            racs.BeginEdit(true);
+            if (racs.EditingControl is ComboBox combo)
+                combo.SelectedValue = ertek;
+            else
+                racs.EditingControl.Text = (string)ertek;
+            racs.EndEdit();
+        }
+
+        var feltetel = KonverterDbContext.GetDb().BankiFeltetelek.AsNoTracking().Single(f => f.CompanyId == "B01");
+        Assert.Equal((BankiFeltetelOszlopTipus.PARTNER_NEVE, MuveletTipus.Vege, TranzakcioTipus.Terheles, "Irodaszer"), (feltetel.ColumnType, feltetel.Action, feltetel.TransactionType, feltetel.Value));
+        Assert.Equal("Vége", racs.Rows[0].Cells["colAction"].FormattedValue);
+    }
+
     private DataTable Olvas(string tabla) => Segedprogramok.BeolvasDbf("Provider=VFPOLEDB;Data Source=" + ceg.KonyvelesiAllomanyEleresiUtvonala, "SELECT * FROM " + tabla);
 
     /// <summary>Writes a dBASE III table in the company folder; mezok are "NAME TYPE LENGTH".</summary>
