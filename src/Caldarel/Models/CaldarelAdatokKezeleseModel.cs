@@ -50,6 +50,7 @@ public class CaldarelAdatokKezeleseModel : ICaldarelAdatokKezeleseModel
             }
         }
         KonverterDbContext.GetDb().SaveChanges();
+        FrissitLetoltottCaldarelAdatok();
         return (elutasitott.Count > 0, elutasitott);
     }
 
@@ -61,6 +62,7 @@ public class CaldarelAdatokKezeleseModel : ICaldarelAdatokKezeleseModel
             FeldolgozandoCaldarelAdatok.Remove(adat);
         }
         KonverterDbContext.GetDb().SaveChanges();
+        FrissitLetoltottCaldarelAdatok();
     }
 
     public void FrissitLetoltottCaldarelAdatok()
