@@ -105,8 +105,17 @@ namespace Konverter.Bank.Importers
                 ArrayList beolvasottSor = new ArrayList();
                 foreach (var cell in row.Elements(ss + "Cell"))
                 {
+                    // A cell after omitted empty cells carries its 1-based column position.
+                    var indexAttr = cell.Attribute(ss + "Index");
+                    if (indexAttr != null)
+                    {
+                        int pozicio = int.Parse(indexAttr.Value) - 1;
+                        while (beolvasottSor.Count < pozicio) beolvasottSor.Add(String.Empty);
+                    }
                     beolvasottSor.Add(cell.Value);
                 }
+                // Trailing empty cells may be omitted; columns up to 11 are read.
+                while (beolvasottSor.Count < 12) beolvasottSor.Add(String.Empty);
                 beolvasottSorok.Add(beolvasottSor);
             }
             return beolvasottSorok;
