@@ -37,14 +37,14 @@ namespace Konverter.Bank.Importers
             {
                 // The "Várakozó tranzakciók" row introduces the pending items and is not a
                 // transaction itself, so it is skipped.
-                if (!(sor.Field<string>(Datum) == "Várakozó tranzakciók"))
+                if (!(sor[Datum] as string == "Várakozó tranzakciók"))
                 {
                     DateTime? datum;
                     try
                     {
-                        // The date cell is read as text and parsed with the current culture; text
-                        // that cannot be parsed leaves the date null.
-                        datum = DateTime.Parse(sor.Field<string>(Datum));
+                        // A date cell is taken as is; a text cell is parsed with the current culture;
+                        // text that cannot be parsed leaves the date null.
+                        datum = sor[Datum] is DateTime ? (DateTime)sor[Datum] : DateTime.Parse(sor[Datum] as string);
                     }
                     catch (Exception)
                     {
