@@ -54,7 +54,7 @@ namespace Konverter.Bank.Importers
                     Adat adat = new Adat()
                     {
                         Datum = date,
-                        KedvezmenyzettNeve = cr.GetField<string>("Kezdeményezett neve"),
+                        KedvezmenyzettNeve = cr.GetField<string>("Kedvezményezett neve"),
                         KedvezmenyezettSzamlaazonositoja = cr.GetField<string>("Kedvezményezett számlaazonosítója"),
                         Devizanem = cr.GetField<string>("Devizanem"),
                         Kozlemeny = cr.GetField<string>("Közlemény"),
