@@ -25,7 +25,7 @@ namespace Konverter.Bank.Importers
 
         public override void BeolvasImportFajl()
         {
-            using FileStream fs = new FileStream(_fajlnev, FileMode.Open);
+            using FileStream fs = new FileStream(_fajlnev, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
             XmlSerializer serializer = new XmlSerializer(typeof(Document));
             document = (Document)serializer.Deserialize(fs);
         }
@@ -34,6 +34,7 @@ namespace Konverter.Bank.Importers
         {
             AccountStatement2 x = document.BkToCstmrStmt.Stmt.FirstOrDefault(item => item.Acct.Ccy == Huf);
             List<BankiTetel> bankiTetelekEgyben = new List<BankiTetel>();
+            if (x == null) return BankiTetelekRendezese(bankiTetelekEgyben);
             int index = 0;
 
             foreach (ReportEntry2 rE2item in x.Ntry)
