@@ -493,6 +493,8 @@ namespace Konverter.Bank.Presenters
         {
             try
             {
+                _view.SzuresKikapcsolasa();
+
                 if (BankiTetelek.ToList().Count == 0)
                 {
                     return;
@@ -1721,7 +1723,14 @@ namespace Konverter.Bank.Presenters
         /// </summary>
         public void PartnerTipusModositasa()
         {
+            var kijeloltBankiTetel = _view.KijeloltBankiTetel;
+
             PartnerkodTorleseBankiTetelekDataGridViewbol();
+
+            if (_view.KijeloltBankiTetel != kijeloltBankiTetel)
+            {
+                return;
+            }
 
             if (_view.KijeloltBankiTetel.PartnerTipus == PartnerTipus.V)
             {
