@@ -23,13 +23,12 @@ namespace Konverter.Bank.Services
         {
             var requestContent = new StringContent(JsonConvert.SerializeObject(request), Encoding.UTF8, MediaType);
 
-            // The headers are cleared and the key re-added on every call, because the HttpClient
-            // is shared and repeated Add calls would stack duplicate key headers.
-            _httpClient.DefaultRequestHeaders.Clear();
-            _httpClient.DefaultRequestHeaders.Add(ApiKeyName, ApiKey);
-
+            // The key is set on each request message rather than on the default headers, because the
+            // HttpClient is shared between concurrent calls.
             var url = _baseUrl + "/api/v1/bankfeldolgozasadatszolgaltatas";
-            var httpResponse = await _httpClient.PostAsync(url, requestContent);
+            var httpRequest = new HttpRequestMessage(HttpMethod.Post, url) { Content = requestContent };
+            httpRequest.Headers.Add(ApiKeyName, ApiKey);
+            var httpResponse = await _httpClient.SendAsync(httpRequest);
 
             if (httpResponse.IsSuccessStatusCode)
             {
