@@ -193,13 +193,13 @@ namespace Konverter.Bank.Services
         }
         /// <summary>
         /// Wraps text as ="text" so a spreadsheet keeps leading zeros and long digit strings, such
-        /// as account numbers, as text. An embedded double quote is not escaped.
+        /// as account numbers, as text. An embedded double quote is doubled.
         /// </summary>
         private static string ExcelStringFormatumraAlakitas(string str)
         {
             if (!string.IsNullOrWhiteSpace(str))
             {
-                return "=\"" + str + "\"";
+                return "=\"" + str.Replace("\"", "\"\"") + "\"";
             }
             return null;
         }
