@@ -55,9 +55,9 @@ namespace Konverter.Caldarel.Presenter
             finally
             {
                 view.BeallitCursor(false);
-                // The parent is re-enabled even when the fill fails. Unlike the other paths, this
-                // one does not check SzuloView for null.
-                view.SzuloView.Engedelyez();
+                // The parent is re-enabled even when the fill fails. Like the other paths, this
+                // one checks SzuloView for null.
+                view.SzuloView?.Engedelyez();
             }
         }
 
