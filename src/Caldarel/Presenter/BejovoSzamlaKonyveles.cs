@@ -123,12 +123,12 @@ namespace Konverter.Caldarel.Presenter
                         // The second assignment blanks the collector unless the direction is X or
                         // this user type is set, and also whenever the company is subject-exempt.
                         // Its order after the first assignment matters.
-                        afaGyujto = (szamla.UgyletIrany == UgyletIrany.X || ceg.UjegyszFelhasznalo) && !ceg.AlanyiMentes ? afaGyujto : string.Empty;
+                        afaGyujto = (szamla.UgyletIrany == UgyletIrany.X || ceg.UjegyszFelhasznalo) && !ceg.AlanyiMentes && !AfaParametNelkulGeneralas ? afaGyujto : string.Empty;
                     }
                     else if (osszesito.Key == afaKulcs12)
                     {
                         afaGyujto = ceg.Afaaranyositas ? agykod68 : agykod73;
-                        afaGyujto = (szamla.UgyletIrany == UgyletIrany.X || ceg.UjegyszFelhasznalo) && !ceg.AlanyiMentes ? afaGyujto : string.Empty;
+                        afaGyujto = (szamla.UgyletIrany == UgyletIrany.X || ceg.UjegyszFelhasznalo) && !ceg.AlanyiMentes && !AfaParametNelkulGeneralas ? afaGyujto : string.Empty;
                     }
                     else if (osszesito.Key == afaKulcs20 && AfaParametereketAnalitikabanJelolniKell())
                     {
@@ -154,11 +154,12 @@ namespace Konverter.Caldarel.Presenter
                     }
                     else if (osszesito.Key == afaKulcsFA)
                     {
-                        // For the FA key, subject exemption clears both the collector and the 29
-                        // ledger number. Otherwise 29 goes in as the item's ledger number.
+                        // For the FA key, subject exemption or a run without VAT parameters clears
+                        // both the collector and the 29 ledger number. Otherwise 29 goes in as the
+                        // item's ledger number.
                         afaGyujto = ceg.Afaaranyositas ? agykod68 : agykod66;
-                        afaGyujto = ceg.AlanyiMentes ? string.Empty : afaGyujto;
-                        afaFokszam = ceg.AlanyiMentes ? string.Empty : agykod29;
+                        afaGyujto = ceg.AlanyiMentes || AfaParametNelkulGeneralas ? string.Empty : afaGyujto;
+                        afaFokszam = ceg.AlanyiMentes || AfaParametNelkulGeneralas ? string.Empty : agykod29;
                     }
 
                     analitika.HozzaadTetel(osszesito.Key, osszesito.Value.Netto, osszesito.Value.Afa, osszesito.Value.NettoHuf, osszesito.Value.AfaHuf, afaFokszam, afaGyujto);
@@ -283,7 +284,7 @@ namespace Konverter.Caldarel.Presenter
             // Exempt companies, and runs without VAT parameters, post the gross amount as cost
             // because no deductible VAT line follows.
             var osszeg = ceg.AlanyiMentes || AfaParametNelkulGeneralas ? osszesito.Value.BruttoHuf : osszesito.Value.NettoHuf;
-            var jelolessel = !AfaParametNelkulGeneralas;
+            var jelolessel = !AfaParametNelkulGeneralas && !ceg.AlanyiMentes;
             if (osszesito.Key == afaKulcs27)
             {
                 AfaParameter afaParameter;
@@ -364,20 +365,21 @@ namespace Konverter.Caldarel.Presenter
             else if (osszesito.Key == afaKulcs07)
             {
                 var gyujto = ceg.Afaaranyositas ? agykod68 : agykod72;
-                // Direction X or subject exemption leaves the cost line without VAT direction,
-                // rate or collector.
-                kontirozas.TetelHozzaadasa(TK.Tartozik, fokszam, osszeg, szamla.UgyletIrany == UgyletIrany.X || ceg.AlanyiMentes ? string.Empty : afaIranyLA, szamla.UgyletIrany == UgyletIrany.X || ceg.AlanyiMentes ? string.Empty : afaKulcs07, szamla.UgyletIrany == UgyletIrany.X || ceg.AlanyiMentes ? string.Empty : gyujto);
-                if (!ceg.AlanyiMentes)
+                // Direction X, subject exemption or a run without VAT parameters leaves the cost
+                // line without VAT direction, rate or collector.
+                kontirozas.TetelHozzaadasa(TK.Tartozik, fokszam, osszeg, szamla.UgyletIrany == UgyletIrany.X || ceg.AlanyiMentes || AfaParametNelkulGeneralas ? string.Empty : afaIranyLA, szamla.UgyletIrany == UgyletIrany.X || ceg.AlanyiMentes || AfaParametNelkulGeneralas ? string.Empty : afaKulcs07, szamla.UgyletIrany == UgyletIrany.X || ceg.AlanyiMentes || AfaParametNelkulGeneralas ? string.Empty : gyujto);
+                if (jelolessel)
                 {
-                    // Exempt companies get no VAT line. Direction X gets one without VAT marking.
+                    // Exempt companies and runs without VAT parameters get no VAT line. Direction X
+                    // gets one without VAT marking.
                     kontirozas.TetelHozzaadasa(TK.Tartozik, ceg.LevonhatoAfaFokszam, osszesito.Value.AfaHuf, szamla.UgyletIrany == UgyletIrany.X ? string.Empty : afaIranyLF, szamla.UgyletIrany == UgyletIrany.X ? string.Empty : afaKulcs07, szamla.UgyletIrany == UgyletIrany.X ? string.Empty : gyujto);
                 }
             }
             else if (osszesito.Key == afaKulcs12)
             {
                 var gyujto = ceg.Afaaranyositas ? agykod68 : agykod73;
-                kontirozas.TetelHozzaadasa(TK.Tartozik, fokszam, osszeg, szamla.UgyletIrany == UgyletIrany.X || ceg.AlanyiMentes ? string.Empty : afaIranyLA, szamla.UgyletIrany == UgyletIrany.X || ceg.AlanyiMentes ? string.Empty : afaKulcs12, szamla.UgyletIrany == UgyletIrany.X || ceg.AlanyiMentes ? string.Empty : gyujto);
-                if (!ceg.AlanyiMentes)
+                kontirozas.TetelHozzaadasa(TK.Tartozik, fokszam, osszeg, szamla.UgyletIrany == UgyletIrany.X || ceg.AlanyiMentes || AfaParametNelkulGeneralas ? string.Empty : afaIranyLA, szamla.UgyletIrany == UgyletIrany.X || ceg.AlanyiMentes || AfaParametNelkulGeneralas ? string.Empty : afaKulcs12, szamla.UgyletIrany == UgyletIrany.X || ceg.AlanyiMentes || AfaParametNelkulGeneralas ? string.Empty : gyujto);
+                if (jelolessel)
                 {
                     kontirozas.TetelHozzaadasa(TK.Tartozik, ceg.LevonhatoAfaFokszam, osszesito.Value.AfaHuf, szamla.UgyletIrany == UgyletIrany.X ? string.Empty : afaIranyLF, szamla.UgyletIrany == UgyletIrany.X ? string.Empty : afaKulcs12, szamla.UgyletIrany == UgyletIrany.X ? string.Empty : gyujto);
                 }
