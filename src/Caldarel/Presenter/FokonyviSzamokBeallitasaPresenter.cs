@@ -189,7 +189,7 @@ namespace Konverter.Caldarel.Presenter
             // if _ceg is tracked by that context.
             KonverterDbContext.GetDb().SaveChanges();
 
-            _view.SzuloView.Engedelyez();
+            _view.SzuloView?.Engedelyez();
             _view.Bezar();
 
             // Raised after the form has closed. The flags are read from the view object, which
