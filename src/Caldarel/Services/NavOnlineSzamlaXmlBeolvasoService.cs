@@ -19,7 +19,7 @@ namespace Konverter.Caldarel.Services
         /// </summary>
         public int FajlBeolvasasa(string utvonal)
         {
-            using (FileStream fileStream = new FileStream(utvonal, FileMode.Open))
+            using (FileStream fileStream = new FileStream(utvonal, FileMode.Open, FileAccess.Read, FileShare.Read))
             {
                 XmlSerializer xmlSerializer = new XmlSerializer(typeof(Invoices));
                 _invoices = (Invoices)xmlSerializer.Deserialize(fileStream);
