@@ -137,6 +137,11 @@ namespace Konverter.Caldarel.UserControls
 					tbxAzonosito.Visible = true;
 					tbxAzonosito.Text = value.Analitika.Azonosito;
 				}
+				else
+				{
+					lblAzonosito.Visible = false;
+					tbxAzonosito.Visible = false;
+				}
 				cbxOnellenorzes.Checked = model.Onellenorzes;
 			}
 		}
@@ -173,6 +178,7 @@ namespace Konverter.Caldarel.UserControls
 			tbxFizetesiHatarido.Enter += KijelolSzoveg;
 			tbxFizetesiHatarido.Click += KijelolSzoveg;
 			cbxOnellenorzes.CheckedChanged += CbxOnellenorzes_CheckedChanged;
+			Enabled = false;
 		}
 
 		public void Visszaallit()
