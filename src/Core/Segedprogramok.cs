@@ -40,9 +40,7 @@ namespace Konverter.Core
 
         public static string SpecialisKarakterekEscapelese(String str)
         {
-            return str
-               .Replace("[", "[]]")
-               .Replace("]", "[]]")
+            return Regex.Replace(str, @"[\[\]]", "[$0]")
                .Replace("%", "[%]")
                .Replace("*", "[*]")
                .Replace("'", "''")
