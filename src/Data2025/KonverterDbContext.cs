@@ -137,7 +137,7 @@ namespace Konverter.Data2025
 					foreach (var script in scripts)
 					{
 						Database.ExecuteSqlCommand(script);
-						SaveChangesAsync();
+						SaveChanges();
 					}
 
 					transaction.Commit();
