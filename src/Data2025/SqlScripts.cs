@@ -15,10 +15,10 @@ namespace Konverter.Data2025
 			"ALTER TABLE [Cegek] ADD [AfaMentesTetelekAfaParamterekNelkulKonyvelese] [bit] NOT NULL DEFAULT 0",
 			// DbVerzio tábla újralétrehozása
 			"CREATE TABLE [DbVerzioTmp] ([Verzio] int NOT NULL, [Ev] int NOT NULL, [ProgramMegnevezes] nvarchar(9) NOT NULL);",
-			"ALTER TABLE[DbVerzioTmp] ADD CONSTRAINT[PK_dbo.DbVerzio] PRIMARY KEY([Verzio]);",
 			"INSERT INTO [DbVerzioTmp] (Verzio, Ev, ProgramMegnevezes) SELECT Verzio, Ev, ProgramMegnevezes FROM DbVerzio;",
 			"DROP TABLE [DbVerzio];",
 			"EXEC sp_rename 'DbVerzioTmp', 'DbVerzio';",
+			"ALTER TABLE[DbVerzio] ADD CONSTRAINT[PK_dbo.DbVerzio] PRIMARY KEY([Verzio]);",
 			"UPDATE DbVerzio SET Verzio = 2;"
 		};
 
