@@ -147,7 +147,7 @@ namespace Konverter.Bank.Importers
 
         protected T XmlFajlBeolvasasa<T>()
         {
-            using FileStream fs = new FileStream(_fajlnev, FileMode.Open);
+            using FileStream fs = new FileStream(_fajlnev, FileMode.Open, FileAccess.Read);
             XmlSerializer serializer = new XmlSerializer(typeof(T));
             return (T)serializer.Deserialize(fs);
         }

@@ -24,7 +24,7 @@ namespace Konverter.Bank.Importers
 
         public override void BeolvasImportFajl()
         {
-            using (FileStream fileStream = new FileStream(_fajlnev, FileMode.Open))
+            using (FileStream fileStream = new FileStream(_fajlnev, FileMode.Open, FileAccess.Read))
             {
                 XmlSerializer xmlSerializer = new XmlSerializer(typeof(BkToCstmrAcctRpt));
                 data = (BkToCstmrAcctRpt)xmlSerializer.Deserialize(fileStream);

@@ -32,7 +32,7 @@ namespace Konverter.Caldarel.Services
         /// </summary>
         public int FajlBeolvasasa(string utvonal)
         {
-            using (FileStream fileStream = new FileStream(utvonal, FileMode.Open))
+            using (FileStream fileStream = new FileStream(utvonal, FileMode.Open, FileAccess.Read))
             {
                 System.Xml.Serialization.XmlSerializer xmlSerializer = new System.Xml.Serialization.XmlSerializer(typeof(szamlak_tipus));
                 _szamlakTipus = (szamlak_tipus)xmlSerializer.Deserialize(fileStream);
