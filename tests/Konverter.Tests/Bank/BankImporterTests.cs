@@ -79,6 +79,22 @@ public class BankImporterTests
             Otp("2024-03-02", "HUF", "3400", "DBIT", "Cdtr", "Gödör Bt", "10918001-00000012", "Bérleti díj") +
             Otp("2024-03-10", "EUR", "99", "CRDT", "Dbtr", "Charlie Ltd", "1234567812345678", "X") +
             "</Rpt></BkToCstmrAcctRpt>" },
+        new object[] { BankImportFormatum.MKBCsv, 1250,
+            "Számlakivonat\nSzámla;1\nIdőszak;2024\n" +
+            "Értéknap;Kedvezményezett neve;Kedvezményezett számlaazonosítója;Devizanem;Közlemény;Tranzakció típusa;Összeg\n" +
+            "20240305;Alfa Kft;11773016-11111018;HUF;SZ-2024-001;GIRO átutalás jóváírása;12500\n" +
+            "20240302;Gödör Bt;10918001-00000012;HUF;Bérleti díj;GIRO átutalás terhelése;-3400\n" +
+            "20240310;Charlie Ltd;12345678-12345678;EUR;X;GIRO átutalás jóváírása;99\n" },
+        // Spreadsheet XML leaves out empty cells; the next cell gives its column in ss:Index.
+        new object[] { BankImportFormatum.GranitBankXml, 65001,
+            "<Workbook xmlns=\"urn:schemas-microsoft-com:office:spreadsheet\" xmlns:ss=\"urn:schemas-microsoft-com:office:spreadsheet\"><Worksheet><Table>" +
+            "<Row><Cell>Fejléc</Cell></Row>" +
+            "<Row><Cell>a</Cell><Cell>12500</Cell><Cell>HUF</Cell><Cell>b</Cell><Cell>2024-03-05</Cell><Cell>c</Cell><Cell>Jóváírás</Cell>" +
+            "<Cell>Alfa Kft</Cell><Cell>11773016-11111018</Cell><Cell ss:Index=\"12\">SZ-2024-001</Cell></Row>" +
+            "<Row><Cell>a</Cell><Cell>-3400</Cell><Cell>HUF</Cell><Cell>b</Cell><Cell>2024-03-02</Cell><Cell>c</Cell><Cell>Átutalás</Cell>" +
+            "<Cell ss:Index=\"10\">Gödör Bt</Cell><Cell>10918001-00000012</Cell><Cell>Bérleti díj</Cell></Row>" +
+            "<Row><Cell>a</Cell><Cell>99</Cell><Cell>EUR</Cell><Cell>b</Cell><Cell>2024-03-10</Cell><Cell>c</Cell><Cell>Jóváírás</Cell></Row>" +
+            "</Table></Worksheet></Workbook>" },
         // MT940 for Oberbank: the EUR item comes in a second statement of the same file.
         new object[] { BankImportFormatum.OberBankSta, 437,
             ":20:STARTUMS\n:25:19043/00012345\n:28C:1/1\n:60F:C240301HUF100000,00\n" +

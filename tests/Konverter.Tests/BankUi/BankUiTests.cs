@@ -90,6 +90,21 @@ public class BankUiTests : IDisposable
         Assert.True(presenter.AdatokKonyvelesbolAtveve);
         Assert.True(ablak.Enabled);
         Assert.True(importAblak.IsDisposed);
+
+        // Export writes every item, so it switches a filter off first.
+        ((ComboBox)ablak.Controls.Find("cmbSzuro", true)[0]).SelectedIndex = (int)Szurok.PartnerNeve;
+        ablak.Controls.Find("txtSzures", true)[0].Text = "Alfa";
+        Assert.Single(presenter.BankiTetelek.ToList());
+        presenter.Export(BankiTetelExportTipus.BankiTetelExport1);
+        Assert.Equal(2, presenter.BankiTetelek.ToList().Count);
+
+        // A new partner type clears the code, so a partner-code filter hides the item.
+        var alfa = presenter.BankiTetelek.Single(t => t.Nev == "Alfa Kft");
+        alfa.Partnerkod = "1";
+        ((ComboBox)ablak.Controls.Find("cmbSzuro", true)[0]).SelectedIndex = (int)Szurok.Partnerkod;
+        ablak.Controls.Find("txtSzures", true)[0].Text = "1";
+        presenter.PartnerTipusModositasa();
+        Assert.Null(alfa.Partnerkod);
     }
 
     [Fact]

@@ -34,6 +34,24 @@ public class BejovoSzamlakFeladasaTests : FeladasTestBase
     }
 
     [Fact]
+    public void BejovoSzamlak_AlanyiMentesCegBruttoKoltsegetAfaSorNelkulAdFel()
+    {
+        var ceg = UjCeg(CalsaVelAzonosito.Wujegyke);
+        ceg.InternetesVevokKodja = "00007";
+        ceg.AfaElszamolasMod = AfaElszamolasMod.Mentes;
+        var model = Generalt(ceg, false, NavInvoiceDataFajl("b1.xml", NavSzamla("B-1", "2024-03-02", "HUF", 1, 1000)));
+
+        var feladas = new BejovoSzamlakFeladasaModel(ceg, model.Szamlak, model.KonyvelesbolAtvettAdatok);
+        var beallitas = Beallitas();
+        feladas.KettosKonyvelesFeladasGeneralasa(beallitas);
+        feladas.KettosKonyvelesFeladasiFajlokLetrehozasa(beallitas);
+
+        // The cost carries the VAT, so no deductible VAT line follows it.
+        var nt = Dbf(ceg, "felnt.dbf").Select(t => (t["TK"], t["FOKSZAM"], t["OSSZ"]));
+        Assert.Equal(new[] { ("K", "454", "1270.00"), ("T", "5", "1270.00") }, nt);
+    }
+
+    [Fact]
     public void BejovoSzamlak_EgyszeresKonyvelesFeladasa()
     {
         var ceg = UjCeg(CalsaVelAzonosito.Ujegysz);
