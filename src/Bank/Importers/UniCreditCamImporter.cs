@@ -32,12 +32,12 @@ namespace Konverter.Bank.Importers
 
         public override List<BankiTetel> Importal()
         {
-            AccountStatement2 x = document.BkToCstmrStmt.Stmt.FirstOrDefault(item => item.Acct.Ccy == Huf);
+            AccountStatement2 forintosKivonat = document.BkToCstmrStmt.Stmt.FirstOrDefault(item => item.Acct.Ccy == Huf);
             List<BankiTetel> bankiTetelekEgyben = new List<BankiTetel>();
-            if (x == null) return BankiTetelekRendezese(bankiTetelekEgyben);
+            if (forintosKivonat == null) return BankiTetelekRendezese(bankiTetelekEgyben);
             int index = 0;
 
-            foreach (ReportEntry2 rE2item in x.Ntry)
+            foreach (ReportEntry2 rE2item in forintosKivonat.Ntry)
             {
                 DateTime datum = rE2item.BookgDt.Item;
                 string valuta = rE2item.Amt.Ccy;
