@@ -168,9 +168,7 @@ namespace Konverter.Caldarel.UserControls
 		{
 			InitializeComponent();
 			// The items are filled from fizetesiModok so that combo indices equal array positions.
-			ComboBox.ObjectCollection items = cmbFizetesiMod.Items;
-			object[] array = fizetesiModok;
-			items.AddRange(array);
+			cmbFizetesiMod.Items.AddRange(fizetesiModok);
 			tbxAfaKotelezettsegDatuma.Enter += KijelolSzoveg;
 			tbxAfaKotelezettsegDatuma.Click += KijelolSzoveg;
 			tbxSzamviteliTeljesitesDatuma.Enter += KijelolSzoveg;
