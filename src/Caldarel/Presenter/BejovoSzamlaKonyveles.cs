@@ -367,7 +367,7 @@ namespace Konverter.Caldarel.Presenter
                 var gyujto = ceg.Afaaranyositas ? agykod68 : agykod72;
                 // Direction X, subject exemption or a run without VAT parameters leaves the cost
                 // line without VAT direction, rate or collector.
-                kontirozas.TetelHozzaadasa(TK.Tartozik, fokszam, osszeg, szamla.UgyletIrany == UgyletIrany.X || ceg.AlanyiMentes || AfaParametNelkulGeneralas ? string.Empty : afaIranyLA, szamla.UgyletIrany == UgyletIrany.X || ceg.AlanyiMentes || AfaParametNelkulGeneralas ? string.Empty : afaKulcs07, szamla.UgyletIrany == UgyletIrany.X || ceg.AlanyiMentes || AfaParametNelkulGeneralas ? string.Empty : gyujto);
+                kontirozas.TetelHozzaadasa(TK.Tartozik, fokszam, osszeg, szamla.UgyletIrany == UgyletIrany.X || !jelolessel ? string.Empty : afaIranyLA, szamla.UgyletIrany == UgyletIrany.X || !jelolessel ? string.Empty : afaKulcs07, szamla.UgyletIrany == UgyletIrany.X || !jelolessel ? string.Empty : gyujto);
                 if (jelolessel)
                 {
                     // Exempt companies and runs without VAT parameters get no VAT line. Direction X
@@ -378,7 +378,7 @@ namespace Konverter.Caldarel.Presenter
             else if (osszesito.Key == afaKulcs12)
             {
                 var gyujto = ceg.Afaaranyositas ? agykod68 : agykod73;
-                kontirozas.TetelHozzaadasa(TK.Tartozik, fokszam, osszeg, szamla.UgyletIrany == UgyletIrany.X || ceg.AlanyiMentes || AfaParametNelkulGeneralas ? string.Empty : afaIranyLA, szamla.UgyletIrany == UgyletIrany.X || ceg.AlanyiMentes || AfaParametNelkulGeneralas ? string.Empty : afaKulcs12, szamla.UgyletIrany == UgyletIrany.X || ceg.AlanyiMentes || AfaParametNelkulGeneralas ? string.Empty : gyujto);
+                kontirozas.TetelHozzaadasa(TK.Tartozik, fokszam, osszeg, szamla.UgyletIrany == UgyletIrany.X || !jelolessel ? string.Empty : afaIranyLA, szamla.UgyletIrany == UgyletIrany.X || !jelolessel ? string.Empty : afaKulcs12, szamla.UgyletIrany == UgyletIrany.X || !jelolessel ? string.Empty : gyujto);
                 if (jelolessel)
                 {
                     kontirozas.TetelHozzaadasa(TK.Tartozik, ceg.LevonhatoAfaFokszam, osszesito.Value.AfaHuf, szamla.UgyletIrany == UgyletIrany.X ? string.Empty : afaIranyLF, szamla.UgyletIrany == UgyletIrany.X ? string.Empty : afaKulcs12, szamla.UgyletIrany == UgyletIrany.X ? string.Empty : gyujto);
