@@ -21,7 +21,7 @@ namespace Konverter.Bank
                 Kozlemeny = (string)dr["Kozlemeny"],
                 Szoveg = (string)dr["Szoveg"],
                 ElsoEllenszamlaFokonyviSzamlaszama = (string)dr["Ellenszamla"],
-                BankKonyvelesiTetelsorGyujto = (string)dr["Gyujto"],
+                BankKonyvelesiTetelsorGyujto = string.IsNullOrEmpty((string)dr["Gyujto"]) ? null : (string)dr["Gyujto"],
             };
             return tetel;
         }

@@ -199,6 +199,7 @@ namespace Konverter.Core
                 vevo["vsznev"] = vevo.IsNull("vsznev") ? String.Empty : vevo.Field<String>("vsznev").TrimEnd();
                 vevo["adoszam"] = vevo.IsNull("adoszam") ? String.Empty : vevo.Field<String>("adoszam").TrimEnd();
                 vevo["euadosz"] = vevo.IsNull("euadosz") ? String.Empty : vevo.Field<String>("euadosz").TrimEnd();
+                vevo["adosz3o"] = vevo.IsNull("adosz3o") ? String.Empty : vevo.Field<String>("adosz3o").TrimEnd();
 
                 if (program != CalsaVelAzonosito.Ujvsz)
                 {

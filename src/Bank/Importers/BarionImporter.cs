@@ -47,7 +47,7 @@ namespace Konverter.Bank.Importers {
                         Megjegyzes = csv.GetField<string>("Megjegyzés"),
                         Deviza = csv.GetField<string>("Deviza"),
                         TranzakcioOsszege = csv.GetField<decimal>("Tranzakció összege"),
-                        TranzakcioTipusa = csv.GetField<string>("Tranzkció típusa"),
+                        TranzakcioTipusa = csv.GetField<string>("Tranzakció típusa"),
                     };
 
                     adatok.Add(rekord);

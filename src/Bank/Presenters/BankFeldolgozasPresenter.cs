@@ -1886,14 +1886,13 @@ namespace Konverter.Bank.Presenters
         }
 
         /// <summary>
-        /// Zeroes the amount of the selected counter-account line and resets the payment sum label
-        /// to "0".
+        /// Zeroes the amount of the selected counter-account line; the panel refresh recomputes the
+        /// counter-account total.
         /// </summary>
         public void OsszegTorleseEllenszamlakDataGridViewbol()
         {
             _view.KivalasztottEllenszamla.Osszeg = 0;
 
-            _view.PenzugyiTeljesitesOsszegeLblText = "0";
             _view.EllenszamlakPanelFrissitese();
         }
         #endregion BeallitasokSzinezeshez

@@ -258,7 +258,7 @@ namespace Konverter.Caldarel.Presenter
 
         private bool PenztarNaploraKellCsakKonyvelni()
         {
-            return ceg.KpSzamlaKonyvelesMod == KpSzamlaKonyvelesMod.RogzitesCsakPenztarNaplora && szamla.Analitika.FizetesMod == FizetesModok.Keszpenz && szamla.UgyletIrany == UgyletIrany.F && !szamla.Analitika.VanForditottAfasTetel();
+            return ceg.KpSzamlaKonyvelesMod == KpSzamlaKonyvelesMod.RogzitesCsakPenztarNaplora && szamla.Analitika.FizetesMod == FizetesModok.Keszpenz && szamla.UgyletIrany == UgyletIrany.F && !szamla.Osszesito.ContainsKey(afaKulcsFA);
         }
 
         private bool AfaParametereketKonyvelesbenJelolniKell()

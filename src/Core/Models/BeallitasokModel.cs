@@ -231,6 +231,8 @@ namespace Konverter.Core.Models
                             PenzugyiTeljesitesekFeladasa = ceg.PenzugyiTeljesitesekFeladasa,
                             TevesUtalas = ceg.TevesUtalas,
                             _0SzazalekosAfaKulcsKod = ceg._0SzazalekosAfaKulcsKod,
+                            AtvettVevoEsArbevetelFokonyviSzamlakHasznalata = ceg.AtvettVevoEsArbevetelFokonyviSzamlakHasznalata,
+                            AfaMentesTetelekAfaParamterekNelkulKonyvelese = ceg.AfaMentesTetelekAfaParamterekNelkulKonyvelese,
                         };
 
                         // Rules are added to the new company's collections without Ids, so the new

@@ -95,6 +95,12 @@ public class BankImporterTests
             "<Cell ss:Index=\"10\">Gödör Bt</Cell><Cell>10918001-00000012</Cell><Cell>Bérleti díj</Cell></Row>" +
             "<Row><Cell>a</Cell><Cell>99</Cell><Cell>EUR</Cell><Cell>b</Cell><Cell>2024-03-10</Cell><Cell>c</Cell><Cell>Jóváírás</Cell></Row>" +
             "</Table></Worksheet></Workbook>" },
+        // Barion gives no account numbers.
+        new object[] { BankImportFormatum.BarionCsv, 65001,
+            "Tranzakció időpontja;Vásárló / Kedvezményezett;Megjegyzés;Deviza;Tranzakció összege;Tranzakció típusa\n" +
+            "2024-03-05 10:15:00;Alfa Kft;SZ-2024-001;HUF;12500;Fizetés\n" +
+            "2024-03-02 18:00:00;Gödör Bt;Bérleti díj;HUF;-3400;Átutalás\n" +
+            "2024-03-10 09:00:00;Charlie Ltd;X;EUR;99;Fizetés\n" },
         // MT940 for Oberbank: the EUR item comes in a second statement of the same file.
         new object[] { BankImportFormatum.OberBankSta, 437,
             ":20:STARTUMS\n:25:19043/00012345\n:28C:1/1\n:60F:C240301HUF100000,00\n" +
@@ -122,9 +128,11 @@ public class BankImporterTests
         Assert.Equal(new[] { -3400m, 12500m }, tetelek.Select(t => t.Osszeg));
         Assert.Equal(new DateTime?[] { new DateTime(2024, 3, 2), new DateTime(2024, 3, 5) }, tetelek.Select(t => t.Datum));
         Assert.Equal(new[] { "Gödör Bt", "Alfa Kft" }, tetelek.Select(t => t.Nev));
-        Assert.Equal(new[] { "1091800100000012", "1177301611111018" }, tetelek.Select(t => t.Bankszamlaszam));
+        Assert.Equal(formatum == BankImportFormatum.BarionCsv ? new[] { "", "" } : new[] { "1091800100000012", "1177301611111018" }, tetelek.Select(t => t.Bankszamlaszam));
         Assert.Equal("SZ-2024-001", tetelek[1].Kozlemeny);
         Assert.All(tetelek, t => Assert.False(t.NemKerulFeladasba));
+        // No collector is read from a statement, so posting asks about none.
+        Assert.All(tetelek, t => Assert.Null(t.BankKonyvelesiTetelsorGyujto));
         // The screen tells the items apart by Index.
         Assert.NotEqual(tetelek[0].Index, tetelek[1].Index);
     }

@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using Konverter.Caldarel;
 using Konverter.Caldarel.Models;
 using Konverter.Data;
 using Xunit;
@@ -49,6 +50,23 @@ public class BejovoSzamlakFeladasaTests : FeladasTestBase
         // The cost carries the VAT, so no deductible VAT line follows it.
         var nt = Dbf(ceg, "felnt.dbf").Select(t => (t["TK"], t["FOKSZAM"], t["OSSZ"]));
         Assert.Equal(new[] { ("K", "454", "1270.00"), ("T", "5", "1270.00") }, nt);
+    }
+
+    [Fact]
+    public void BejovoSzamlak_CsakPenztarNaplosCegForditottAfasKpSzamlajaElsoreIsSzallitoraKerul()
+    {
+        var ceg = UjCeg(CalsaVelAzonosito.Wujegyke);
+        ceg.InternetesVevokKodja = "00007";
+        ceg.KpSzamlaKonyvelesMod = KpSzamlaKonyvelesMod.RogzitesCsakPenztarNaplora;
+        ceg.PenztarFokszam_BSz = "381";
+        var fa = NavSzamla("B-1", "2024-03-02", "HUF", 1, 1000, fizmod: "CASH").Replace("<vatPercentage>0.27</vatPercentage></vatRate>", "<vatDomesticReverseCharge>true</vatDomesticReverseCharge></vatRate>")
+            .Replace("1270.00", "1000").Replace("270.00", "0");
+        var model = Generalt(ceg, false, NavInvoiceDataFajl("b1.xml", fa));
+
+        // An invoice with a reverse-charge row is not a cash-journal-only one, so its first posting
+        // is credited to the supplier account like its open-invoice analytics.
+        var kontir = model.Szamlak.Single().Kontirozas[0];
+        Assert.Equal((TK.Kovetel, "454", 1000m), (kontir.TK, kontir.FokonyviSzam, kontir.Osszeg));
     }
 
     [Fact]
