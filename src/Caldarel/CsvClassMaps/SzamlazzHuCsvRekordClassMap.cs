@@ -71,7 +71,7 @@ namespace Konverter.Caldarel.CsvClassMaps
             Map(sz => sz.TetelBruttoErtek).Index(columnIndex++).Name("Tétel bruttó érték");
             Map(sz => sz.TetelArbevetelFokonyv).Index(columnIndex++).Name("Tétel árbevétel főkönyv");
             Map(sz => sz.TetelArbevetelAfa).Index(columnIndex++).Name("Tétel árbevétel áfa");
-            Map(sz => sz.TetelAfaGazdasagiEsemeny).Index(columnIndex++).Name("Tétel gazdasági esemény");
+            Map(sz => sz.TetelGazdasagiEsemeny).Index(columnIndex++).Name("Tétel gazdasági esemény");
             Map(sz => sz.TetelAfaGazdasagiEsemeny).Index(columnIndex++).Name("Tétel áfa gazdasági esemény");
             Map(sz => sz.TetelMegjegyzes).Index(columnIndex++).Name("Tétel megjegyzés");
             Map(sz => sz.TetelArresAfaalap).Index(columnIndex++).Name("Tétel árrés áfaalap");

@@ -47,6 +47,7 @@ public class SzamlazzHuCsvRekord
     public decimal TetelBruttoErtek { get; set; }
     public string TetelArbevetelFokonyv { get; set; }
     public string TetelArbevetelAfa { get; set; }
+    public string TetelGazdasagiEsemeny { get; set; }
     public string TetelAfaGazdasagiEsemeny { get; set; }
     public string TetelMegjegyzes { get; set; }
     public string TetelArresAfaalap { get; set; }
